@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Game.Chips
+{
+	public sealed class SquareBombChip : Chip
+	{
+	}
+}

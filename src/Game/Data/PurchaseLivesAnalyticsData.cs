@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+namespace Game.Data
+{
+    /// <summary>
+    /// Reports a lives purchase; the event name is fixed and the only payload field is "type".
+    /// </summary>
+    public sealed class PurchaseLivesAnalyticsData : IAnalyticsData
+    {
+        string IAnalyticsData.EventName
+        {
+            get { return "Resource:Purchase:Lives"; }
+        }
+
+        IDictionary<string, object> IAnalyticsData.EventDataDictionary
+        {
+            get
+            {
+                return new Dictionary<string, object>()
+                {
+                    { "type", Type }
+                };
+            }
+        }
+
+        public string Type
+        {
+            get;
+            set;
+        }
+    }
+}
