@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Framework.Events;
 
 using Game.Events;
 using Game.Fields;

@@ -1,8 +1,6 @@
 using Game.Settings;
-using Game.States;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 
 namespace Game.Editions
 {

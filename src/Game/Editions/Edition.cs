@@ -1,8 +1,6 @@
 using UnityEngine;
 using Framework;
 using Game.Settings;
-using UnityEngine.SceneManagement;
-using Game.States;
 using UnityEngine.Events;
 using Game.Services;
 

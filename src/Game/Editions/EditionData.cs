@@ -1,4 +1,3 @@
-using Framework.Utilities.IO;
 using System;
 using System.Collections;
 using System.Collections.Generic;

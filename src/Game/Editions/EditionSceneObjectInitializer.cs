@@ -1,7 +1,6 @@
 using Game.Settings;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.SceneManagement;
 
 namespace Game.Editions
 {

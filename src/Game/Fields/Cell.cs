@@ -1,0 +1,54 @@
+using Game.Slots;
+
+namespace Game.Fields
+{
+	/// <summary>
+	/// One square of a SquareField at column X and row Y, holding its slot.
+	/// </summary>
+	public sealed class Cell
+	{
+		#region Fields
+
+		private readonly SquareField m_field;
+
+		private readonly int m_x;
+
+		private readonly int m_y;
+
+		private Slot m_slot;
+
+		#endregion
+
+		public Cell(SquareField _field, int _x, int _y)
+		{
+			m_field = _field;
+			m_x = _x;
+			m_y = _y;
+		}
+
+		#region Properties
+
+		public SquareField Field
+		{
+			get { return m_field; }
+		}
+
+		public int X
+		{
+			get { return m_x; }
+		}
+
+		public int Y
+		{
+			get { return m_y; }
+		}
+
+		public Slot Slot
+		{
+			get { return m_slot; }
+			set { m_slot = value; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+
+using Game.Data;
+
+namespace Game.Services
+{
+	/// <summary>
+	/// Plays sound effects found by id in the AudioClipInfoList asset, on an AudioSource of its
+	/// own object.
+	/// </summary>
+	public sealed class AudioServiceProvider : IAudioServiceProvider
+	{
+		#region Constants
+
+		private const string AUDIO_CLIP_INFO_LIST_PATH = "AudioClipInfoList";
+
+		#endregion
+
+		#region Fields
+
+		private AudioSource m_audioSource;
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// Made again when its object has been destroyed.
+		/// </summary>
+		private AudioSource AudioSource
+		{
+			get
+			{
+				if (m_audioSource == null)
+				{
+					GameObject gameObject = new GameObject("AudioServiceProvider");
+					m_audioSource = gameObject.AddComponent<AudioSource>();
+				}
+
+				return m_audioSource;
+			}
+		}
+
+		/// <summary>
+		/// The asset is loaded on each read; null when there is none.
+		/// </summary>
+		private AudioClipInfoList AudioClipInfoList
+		{
+			get { return Resources.Load<AudioClipInfoList>(AUDIO_CLIP_INFO_LIST_PATH); }
+		}
+
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// Plays the first clip listed under _id once; an unknown id, a missing list or an entry
+		/// without a clip plays nothing.
+		/// </summary>
+		public void PlayEffect(string _id)
+		{
+			AudioClipInfoList audioClipInfoList = AudioClipInfoList;
+			if (audioClipInfoList == null)
+			{
+				return;
+			}
+
+			AudioClipInfo audioClipInfo;
+			if (!audioClipInfoList.TryGet(_id, out audioClipInfo))
+			{
+				return;
+			}
+
+			AudioClip audioClip = audioClipInfo.AudioClip;
+			if (audioClip == null)
+			{
+				return;
+			}
+
+			AudioSource audioSource = AudioSource;
+			audioSource.PlayOneShot(audioClip);
+		}
+
+		#endregion
+	}
+}

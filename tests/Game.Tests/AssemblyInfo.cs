@@ -1,0 +1,4 @@
+using Xunit;
+
+// The tests share static state (the engine stand-in, Edition, PlayFabHelper, ServiceLocator).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
