@@ -2300,11 +2300,14 @@ namespace Cyvatix.PF
                     // counting up across attempts.
                     StartOperation(operationInfo);
                 }
-                else
+                else if (operation.IsError)
                 {
                     // Once an operation is finished and will not be retried, this is the only way
-                    // it is reported. Errors that are not retried also arrive through the result
-                    // path here.
+                    // it is reported. An error that is not retried goes to the error callback.
+                    StartErrorCallBack(operationInfo);
+                }
+                else
+                {
                     StartResultCallback(operationInfo);
                 }
             }

@@ -104,9 +104,8 @@ namespace Game.Chips
 		{
 			get
 			{
-				// This check reads Length, so a null serialized array throws here rather than
-				// being replaced.
-				if (m_spriteArray.Length == 0)
+				// A null serialized array is replaced by an empty one.
+				if (m_spriteArray == null)
 				{
 					m_spriteArray = new Sprite[0];
 				}
