@@ -199,17 +199,5 @@ namespace UnityEngine
             return Coroutines.Start(this, routine);
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.m_owner == this)
-            {
-                Coroutines.Stop(routine);
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            Coroutines.StopAll(this);
-        }
     }
 }

@@ -122,8 +122,6 @@ namespace UnityEngine
         }
 
         public bool isDone { get { return true; } }
-
-        public float progress { get { return 1f; } }
     }
 
     /// <summary>

@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public static float deltaTime { get { return s_deltaTime; } }
 
-        public static float unscaledTime { get { return (float)s_realtime; } }
-
         public static float realtimeSinceStartup { get { return (float)s_realtime; } }
 
         public static int frameCount { get { return s_frameCount; } }

@@ -202,10 +202,6 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 
-        public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-
         /// <summary>
         /// The colour at t (clamped to 0..1) between a and b, per component.
         /// </summary>

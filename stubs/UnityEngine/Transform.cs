@@ -8,7 +8,7 @@ namespace UnityEngine
     /// Position and scale of a GameObject relative to its parent. World position = parent world
     /// position + parent lossyScale ⊙ localPosition.
     /// </summary>
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         #region Fields
 
@@ -60,16 +60,9 @@ namespace UnityEngine
 
         public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
 
-        public int childCount { get { return m_children.Count; } }
-
         #endregion
 
         #region Methods
-
-        public Transform GetChild(int index)
-        {
-            return m_children[index];
-        }
 
         public void SetParent(Transform parent)
         {
@@ -107,11 +100,6 @@ namespace UnityEngine
                 position = worldPosition;
             }
             m_gameObject.OnRunningChanged(wasRunning);
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return m_children.ToArray().GetEnumerator();
         }
 
         internal void Detach()

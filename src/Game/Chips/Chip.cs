@@ -69,15 +69,9 @@ namespace Game.Chips
 			m_lockCount++;
 		}
 
-		/// <summary>
-		/// An Unlock without a Lock leaves the count at zero.
-		/// </summary>
 		void ILockable.Unlock()
 		{
-			if (m_lockCount > 0)
-			{
-				m_lockCount--;
-			}
+			m_lockCount--;
 		}
 
 		#endregion

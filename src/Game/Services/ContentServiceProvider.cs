@@ -1,5 +1,3 @@
-using System;
-
 using UnityEngine;
 
 namespace Game.Services
@@ -14,16 +12,11 @@ namespace Game.Services
 
 		/// <summary>
 		/// A copy of the prefab _assetId, active or not as asked, answered as its T component
-		/// (null when it has none). A missing prefab throws.
+		/// (null when it has none).
 		/// </summary>
 		public T Create<T>(string _assetId, bool _isActive) where T : Entity
 		{
 			GameObject prefab = Resources.Load<GameObject>(_assetId);
-			if (prefab == null)
-			{
-				throw new ArgumentException(string.Format("No prefab \"{0}\" in Resources.", _assetId), "_assetId");
-			}
-
 			GameObject gameObject = UnityEngine.Object.Instantiate(prefab);
 			gameObject.SetActive(_isActive);
 			return gameObject.GetComponent<T>();

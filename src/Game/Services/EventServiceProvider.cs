@@ -48,7 +48,7 @@ namespace Game.Services
 
 		/// <summary>
 		/// Calls _action on a snapshot of the listeners of T, so listeners may come and go while
-		/// it runs. A listener whose Unity object has been destroyed is dropped, not called.
+		/// it runs.
 		/// </summary>
 		public void Invoke<T>(Action<T> _action) where T : class
 		{
@@ -63,15 +63,7 @@ namespace Game.Services
 			int n = listenerArray.Length;
 			for (int i = 0; i < n; i++)
 			{
-				object listener = listenerArray[i];
-				UnityEngine.Object unityObject = listener as UnityEngine.Object;
-				if (!ReferenceEquals(unityObject, null) && unityObject == null)
-				{
-					listenerList.Remove(listener);
-					continue;
-				}
-
-				_action((T)listener);
+				_action((T)listenerArray[i]);
 			}
 		}
 

@@ -12,12 +12,5 @@ namespace UnityEngine
         }
 
         public int shortNameHash { get { return m_hash; } }
-
-        public int fullPathHash { get { return m_hash; } }
-
-        public bool IsName(string name)
-        {
-            return Animator.StringToHash(name) == m_hash;
-        }
     }
 }
