@@ -1,8 +1,4 @@
-using System.Collections.Generic;
-
 using UnityEngine;
-
-using Game.Chips;
 
 namespace Game.Settings
 {
@@ -11,7 +7,7 @@ namespace Game.Settings
 	/// chips it may turn.
 	/// </summary>
 	[CreateAssetMenu(fileName = "CollectorChipSettings", menuName = "Game/Settings/CollectorChipSettings")]
-	public sealed class CollectorChipSettings : ScriptableObject
+	public sealed class CollectorChipSettings : ChipSettings
 	{
 		#region Fields
 
@@ -36,9 +32,6 @@ namespace Game.Settings
 
 		[SerializeField]
 		private float m_iterationRatio = 0.5f;
-
-		[SerializeField]
-		private List<string> m_suitableChipAssetIds;
 
 		#endregion
 
@@ -86,33 +79,6 @@ namespace Game.Settings
 		public float IterationRatio
 		{
 			get { return m_iterationRatio; }
-		}
-
-		private List<string> SuitableChipAssetIds
-		{
-			get
-			{
-				if (m_suitableChipAssetIds == null)
-				{
-					m_suitableChipAssetIds = new List<string>();
-				}
-
-				return m_suitableChipAssetIds;
-			}
-		}
-
-		#endregion
-
-		#region Methods
-
-		/// <summary>
-		/// True when the chip's asset id is one of the suitable ones.
-		/// </summary>
-		public bool IsSuitableChip(Chip _chip)
-		{
-			List<string> suitableChipAssetIds = SuitableChipAssetIds;
-			string assetId = _chip.AssetId;
-			return suitableChipAssetIds.Contains(assetId);
 		}
 
 		#endregion

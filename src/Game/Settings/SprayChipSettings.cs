@@ -1,8 +1,4 @@
-using System.Collections.Generic;
-
 using UnityEngine;
-
-using Game.Chips;
 
 namespace Game.Settings
 {
@@ -11,7 +7,7 @@ namespace Game.Settings
 	/// may turn.
 	/// </summary>
 	[CreateAssetMenu(fileName = "SprayChipSettings", menuName = "Game/Settings/SprayChipSettings")]
-	public sealed class SprayChipSettings : ScriptableObject
+	public sealed class SprayChipSettings : ChipSettings
 	{
 		#region Fields
 
@@ -26,9 +22,6 @@ namespace Game.Settings
 
 		[SerializeField]
 		private float m_chipReplaceDuration = 0.5f;
-
-		[SerializeField]
-		private List<string> m_suitableChipAssetIds;
 
 		#endregion
 
@@ -64,33 +57,6 @@ namespace Game.Settings
 		public float ChipReplaceDuration
 		{
 			get { return m_chipReplaceDuration; }
-		}
-
-		private List<string> SuitableChipAssetIds
-		{
-			get
-			{
-				if (m_suitableChipAssetIds == null)
-				{
-					m_suitableChipAssetIds = new List<string>();
-				}
-
-				return m_suitableChipAssetIds;
-			}
-		}
-
-		#endregion
-
-		#region Methods
-
-		/// <summary>
-		/// True when the chip's asset id is one of the suitable ones.
-		/// </summary>
-		public bool IsSuitableChip(Chip _chip)
-		{
-			List<string> suitableChipAssetIds = SuitableChipAssetIds;
-			string assetId = _chip.AssetId;
-			return suitableChipAssetIds.Contains(assetId);
 		}
 
 		#endregion
