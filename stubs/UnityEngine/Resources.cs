@@ -60,7 +60,8 @@ namespace UnityEngine
 
         /// <summary>
         /// The host's asset database: prefabs, ScriptableObject assets, clips. A registered
-        /// GameObject becomes a prefab asset (out of the scene). A null asset unregisters.
+        /// GameObject becomes a prefab asset (out of the scene), saved as the editor saves it: after
+        /// each component's OnValidate. A null asset unregisters.
         /// </summary>
         public static void Register(string path, Object asset)
         {
@@ -74,6 +75,10 @@ namespace UnityEngine
             if (gameObject != null)
             {
                 gameObject.MarkAsAsset();
+                foreach (Component component in gameObject.GetComponentsInChildren<Component>(true))
+                {
+                    Lifecycle.Invoke(component, "OnValidate");
+                }
             }
             s_registered[key] = asset;
         }

@@ -44,12 +44,7 @@ namespace UnityEngine
                 }
                 Vector3 offset = value - m_parent.position;
                 Vector3 scale = m_parent.lossyScale;
-                // Along an axis where the parent is scaled to nothing every local value lands on
-                // the parent, so that local component is kept rather than divided by zero.
-                m_localPosition = new Vector3(
-                    scale.x != 0f ? offset.x / scale.x : m_localPosition.x,
-                    scale.y != 0f ? offset.y / scale.y : m_localPosition.y,
-                    scale.z != 0f ? offset.z / scale.z : m_localPosition.z);
+                m_localPosition = new Vector3(offset.x / scale.x, offset.y / scale.y, offset.z / scale.z);
             }
         }
 
@@ -93,10 +88,7 @@ namespace UnityEngine
             if (worldPositionStays)
             {
                 Vector3 parentScale = m_parent != null ? m_parent.lossyScale : Vector3.one;
-                m_localScale = new Vector3(
-                    parentScale.x != 0f ? worldScale.x / parentScale.x : m_localScale.x,
-                    parentScale.y != 0f ? worldScale.y / parentScale.y : m_localScale.y,
-                    parentScale.z != 0f ? worldScale.z / parentScale.z : m_localScale.z);
+                m_localScale = new Vector3(worldScale.x / parentScale.x, worldScale.y / parentScale.y, worldScale.z / parentScale.z);
                 position = worldPosition;
             }
             m_gameObject.OnRunningChanged(wasRunning);

@@ -76,11 +76,11 @@ namespace Game.Tests
             Destroy(field, 0, 0, EChipDestroyType.MATCH_NEAR, false);
             EngineLoop.RunFor(0.25f);
             Assert.Equal(".SX|XGX", Read(field));
-            Assert.InRange(spray.Transform.localScale.x, 0.1f, 0.9f);
+            Assert.InRange(spray.Transform.localScale.x, 0.5f, 0.9f);
 
             RunIdle();
             Assert.Equal(".SX|XXX", Read(field));
-            Assert.Equal(new Vector3(0f, 0f, 0f), spray.Transform.localScale);
+            Assert.Equal(Vector3.one, spray.Transform.localScale);
             Assert.Equal(new Vector3(1f, 1f, 0f), field.GetSlot(1, 1).Chip.Transform.localPosition);
             Assert.Equal(new List<Vector3> { spray.Transform.position }, SmokeProbe.Positions);
             Assert.Contains("PlayOneShot: Chips/SprayChip", Log);
@@ -217,9 +217,7 @@ namespace Game.Tests
         private static SquareField CreateField(params string[] _layout)
         {
             GameAssets.Register();
-            SquareField field = GameAssets.CreateField(_layout);
-            EngineLoop.Step(1f / 60f);
-            return field;
+            return GameAssets.CreateField(_layout);
         }
 
         private static void Destroy(SquareField _field, int _x, int _y, EChipDestroyType _type, bool _runIdle = true)

@@ -89,7 +89,8 @@ namespace Game.Chips
 		}
 
 		/// <summary>
-		/// Shrinks the chip's local scale to zero in _duration seconds.
+		/// Squashes the chip's local scale to half and brings it back in _duration seconds; it ends
+		/// exactly at the scale it started from.
 		/// </summary>
 		public Coroutine DoAnimationCrumple(float _duration)
 		{
@@ -135,12 +136,12 @@ namespace Game.Chips
 			while (time < _duration)
 			{
 				float t = time / _duration;
-				chipTransform.localScale = scale * (1f - t);
+				chipTransform.localScale = scale * (t < 0.5f ? 1f - t : t);
 				yield return null;
 				time += Time.deltaTime;
 			}
 
-			chipTransform.localScale = new Vector3(0f, 0f, 0f);
+			chipTransform.localScale = scale;
 		}
 
 		#endregion
