@@ -8,28 +8,22 @@ namespace DG.Tweening
     /// <summary>A tween callback, as OnComplete takes.</summary>
     public delegate void TweenCallback();
 
-    /// <summary>Easing curves (DOTween's numbers); Unset is the default, OutQuad.</summary>
+    /// <summary>Easing curves (DOTween's numbers); OutQuad, the one the game uses, is also every tween's curve.</summary>
     public enum Ease
     {
-        Unset = 0,
-        Linear = 1,
-        InQuad = 5,
         OutQuad = 6,
-        InOutQuad = 7,
     }
 
-    /// <summary>How a path joins its points: straight lines or a Catmull-Rom curve.</summary>
+    /// <summary>How a path joins its points: a Catmull-Rom curve.</summary>
     public enum PathType
     {
-        Linear = 0,
         CatmullRom = 1,
     }
 
-    /// <summary>How a path tween orients its target; no tween here rotates it, so every mode moves only.</summary>
+    /// <summary>How a path tween orients its target: not at all, it moves only.</summary>
     public enum PathMode
     {
         Ignore = 0,
-        Full3D = 1,
     }
 
     /// <summary>Makes sequences and runs every tween that is not part of a sequence.</summary>

@@ -13,7 +13,6 @@ namespace DG.Tweening
 
         internal float m_delay;
         internal float m_duration;
-        internal Ease m_ease = Ease.Unset;
         internal TweenCallback m_onComplete;
         internal Sequence m_sequence;
         internal double m_elapsed;
@@ -96,30 +95,21 @@ namespace DG.Tweening
 
         internal override bool Render(double _position, bool _isEnd)
         {
-            float ratio = _isEnd || m_duration <= 0f ? 1f : Evaluate(m_ease, (float)(_position / m_duration));
+            float ratio = _isEnd || m_duration <= 0f ? 1f : Evaluate((float)(_position / m_duration));
             m_setter(ratio);
             return true;
         }
 
-        private static float Evaluate(Ease _ease, float _t)
+        /// <summary>Ease.OutQuad, the only curve.</summary>
+        private static float Evaluate(float _t)
         {
-            switch (_ease)
-            {
-                case Ease.Linear:
-                    return _t;
-                case Ease.InQuad:
-                    return _t * _t;
-                case Ease.InOutQuad:
-                    return _t < 0.5f ? 2f * _t * _t : -1f + (4f - 2f * _t) * _t;
-                default:
-                    return _t * (2f - _t);
-            }
+            return _t * (2f - _t);
         }
     }
 
     /// <summary>
     /// Plays tweens on a timeline: Append puts one after everything before it, Join alongside the last one placed.
-    /// Its delay holds the whole timeline back; it plays linearly (its own ease is not used). It ends, and fires its
+    /// Its delay holds the whole timeline back; it plays linearly. It ends, and fires its
     /// OnComplete, once every part has ended; a part whose target was destroyed kills it quietly.
     /// </summary>
     public sealed class Sequence : Tween

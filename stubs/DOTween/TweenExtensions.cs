@@ -8,9 +8,9 @@ namespace DG.Tweening
     /// <summary>Settings of a tween and the parts of a sequence; set them in the frame the tween is made.</summary>
     public static class TweenSettingsExtensions
     {
+        /// <summary>Every tween already eases with Ease.OutQuad, the only curve, so this keeps it as it is.</summary>
         public static T SetEase<T>(this T t, Ease ease) where T : Tween
         {
-            t.m_ease = ease;
             return t;
         }
 
@@ -46,13 +46,13 @@ namespace DG.Tweening
     /// <summary>The tweens of Unity components that the game makes.</summary>
     public static class ShortcutExtensions
     {
-        /// <summary>Moves the position along the path from where it is through the points, at an even speed.</summary>
-        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D)
+        /// <summary>Moves the position along a Catmull-Rom path from where it is through the points, at an even speed.</summary>
+        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.CatmullRom, PathMode pathMode = PathMode.Ignore)
         {
             Vector3[] points = (Vector3[])path.Clone();
             PathCurve curve = null;
             return new Tweener(target, duration,
-                () => curve = new PathCurve(target.position, points, pathType == PathType.CatmullRom),
+                () => curve = new PathCurve(target.position, points),
                 ratio => target.position = curve.Evaluate(ratio));
         }
 
@@ -78,21 +78,19 @@ namespace DG.Tweening
         }
     }
 
-    /// <summary>A path through waypoints, straight or Catmull-Rom, evaluated by the share of its length.</summary>
+    /// <summary>A Catmull-Rom path through waypoints, evaluated by the share of its length.</summary>
     internal sealed class PathCurve
     {
         private const int SamplesPerSegment = 16;
 
         private readonly Vector3[] m_waypoints;
-        private readonly bool m_isCurved;
         private readonly double[] m_lengths;
 
-        internal PathCurve(Vector3 _start, Vector3[] _points, bool _isCurved)
+        internal PathCurve(Vector3 _start, Vector3[] _points)
         {
             m_waypoints = new Vector3[_points.Length + 1];
             m_waypoints[0] = _start;
             Array.Copy(_points, 0, m_waypoints, 1, _points.Length);
-            m_isCurved = _isCurved;
             int segments = m_waypoints.Length - 1;
             m_lengths = new double[segments * SamplesPerSegment + 1];
             Vector3 previous = _start;
@@ -124,16 +122,12 @@ namespace DG.Tweening
             return Point(k / SamplesPerSegment, (float)((k % SamplesPerSegment + within) / SamplesPerSegment));
         }
 
-        // The point at _t (0..1) of the segment from waypoint _i to waypoint _i + 1; the ends of a Catmull-Rom path
-        // take mirrored neighbours as their outer control points.
+        // The point at _t (0..1) of the segment from waypoint _i to waypoint _i + 1; the ends of the path take
+        // mirrored neighbours as their outer control points.
         private Vector3 Point(int _i, float _t)
         {
             Vector3 p1 = m_waypoints[_i];
             Vector3 p2 = m_waypoints[_i + 1];
-            if (!m_isCurved)
-            {
-                return new Vector3(ShortcutExtensions.Lerp(p1.x, p2.x, _t), ShortcutExtensions.Lerp(p1.y, p2.y, _t), ShortcutExtensions.Lerp(p1.z, p2.z, _t));
-            }
             Vector3 p0 = _i > 0 ? m_waypoints[_i - 1] : new Vector3(2f * p1.x - p2.x, 2f * p1.y - p2.y, 2f * p1.z - p2.z);
             Vector3 p3 = _i + 2 < m_waypoints.Length ? m_waypoints[_i + 2] : new Vector3(2f * p2.x - p1.x, 2f * p2.y - p1.y, 2f * p2.z - p1.z);
             return new Vector3(CatmullRom(p0.x, p1.x, p2.x, p3.x, _t), CatmullRom(p0.y, p1.y, p2.y, p3.y, _t), CatmullRom(p0.z, p1.z, p2.z, p3.z, _t));

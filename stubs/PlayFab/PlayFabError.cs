@@ -13,17 +13,10 @@ namespace PlayFab
         InvalidReceipt,
     }
 
-    /// <summary>A failed call: its code, its message and the call it answers.</summary>
+    /// <summary>A failed call: its code and its message.</summary>
     public class PlayFabError
     {
-        public string ApiEndpoint;
         public PlayFabErrorCode Error;
         public string ErrorMessage;
-
-        /// <summary>The error in one line: the endpoint called, then the message.</summary>
-        public string GenerateErrorReport()
-        {
-            return ApiEndpoint + ": " + ErrorMessage;
-        }
     }
 }

@@ -14,9 +14,9 @@ namespace PlayFab
         Plain,
         /// <summary>Signs the client in.</summary>
         SignIn,
-        /// <summary>A purchase: unpaid unless SetPurchasesPaid(true).</summary>
+        /// <summary>A purchase: answers unpaid.</summary>
         Purchase,
-        /// <summary>A receipt validation: unpaid unless SetPurchasesPaid(true).</summary>
+        /// <summary>A receipt validation: answers unpaid.</summary>
         Receipt,
     }
 
@@ -32,7 +32,6 @@ namespace PlayFab
 
         private static IDictionary<string, string> _titleData;
         private static bool _isSignedIn;
-        private static bool _isPurchasesPaid;
         private static int _failCount;
         private static PlayFabErrorCode _failCode;
         private static readonly List<string> _calls = new List<string>();
@@ -59,12 +58,6 @@ namespace PlayFab
 
         internal static bool IsSignedIn { get { return _isSignedIn; } }
 
-        /// <summary>Purchases and receipt validations answer unpaid (an error) until set paid.</summary>
-        public static void SetPurchasesPaid(bool paid)
-        {
-            _isPurchasesPaid = paid;
-        }
-
         /// <summary>The next count calls, of any kind, answer the error code (count 0 stops it).</summary>
         public static void FailNext(int count, PlayFabErrorCode code)
         {
@@ -72,11 +65,10 @@ namespace PlayFab
             _failCode = code;
         }
 
-        /// <summary>Signs out, clears failures and the call log, purchases unpaid, title data from the file again.</summary>
+        /// <summary>Signs out, clears failures and the call log, title data from the file again.</summary>
         public static void Reset()
         {
             _isSignedIn = false;
-            _isPurchasesPaid = false;
             _failCount = 0;
             _failCode = PlayFabErrorCode.Unknown;
             _titleData = null;
@@ -91,7 +83,7 @@ namespace PlayFab
             if (_failCount > 0)
             {
                 _failCount--;
-                return MakeError(call, _failCode, "The call failed with " + _failCode + " (set by FailNext).");
+                return MakeError(_failCode, "The call failed with " + _failCode + " (set by FailNext).");
             }
 
             if (kind == CallKind.SignIn)
@@ -102,17 +94,17 @@ namespace PlayFab
 
             if (!_isSignedIn)
             {
-                return MakeError(call, PlayFabErrorCode.NotAuthenticated, "The client is not signed in.");
+                return MakeError(PlayFabErrorCode.NotAuthenticated, "The client is not signed in.");
             }
 
-            if (kind == CallKind.Purchase && !_isPurchasesPaid)
+            if (kind == CallKind.Purchase)
             {
-                return MakeError(call, PlayFabErrorCode.InsufficientFunds, "The purchase is not paid.");
+                return MakeError(PlayFabErrorCode.InsufficientFunds, "The purchase is not paid.");
             }
 
-            if (kind == CallKind.Receipt && !_isPurchasesPaid)
+            if (kind == CallKind.Receipt)
             {
-                return MakeError(call, PlayFabErrorCode.InvalidReceipt, "The receipt is not paid.");
+                return MakeError(PlayFabErrorCode.InvalidReceipt, "The receipt is not paid.");
             }
 
             return null;
@@ -146,11 +138,10 @@ namespace PlayFab
             return result;
         }
 
-        private static PlayFabError MakeError(string call, PlayFabErrorCode code, string message)
+        private static PlayFabError MakeError(PlayFabErrorCode code, string message)
         {
             return new PlayFabError
             {
-                ApiEndpoint = "/Client/" + call,
                 Error = code,
                 ErrorMessage = message,
             };

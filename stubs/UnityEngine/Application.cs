@@ -128,8 +128,6 @@ namespace UnityEngine
 
         public string text { get { return m_text; } }
 
-        public bool isDone { get { return true; } }
-
         public override bool keepWaiting { get { return false; } }
     }
 }

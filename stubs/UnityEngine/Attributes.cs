@@ -26,11 +26,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)]
     public class HeaderAttribute : PropertyAttribute
     {
-        public readonly string header;
-
         public HeaderAttribute(string header)
         {
-            this.header = header;
         }
     }
 
@@ -40,11 +37,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, Inherited = true)]
     public class TooltipAttribute : PropertyAttribute
     {
-        public readonly string tooltip;
-
         public TooltipAttribute(string tooltip)
         {
-            this.tooltip = tooltip;
         }
     }
 
@@ -79,8 +73,6 @@ namespace UnityEngine
         public string fileName { get; set; }
 
         public string menuName { get; set; }
-
-        public int order { get; set; }
     }
 
     /// <summary>
@@ -98,10 +90,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Method, Inherited = false)]
     public class RuntimeInitializeOnLoadMethodAttribute : Attribute
     {
-        public RuntimeInitializeOnLoadMethodAttribute() : this(RuntimeInitializeLoadType.AfterSceneLoad)
-        {
-        }
-
         public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType)
         {
             this.loadType = loadType;

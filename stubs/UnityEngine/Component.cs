@@ -25,11 +25,6 @@ namespace UnityEngine
 
         public Transform transform { get { return m_gameObject.transform; } }
 
-        /// <summary>
-        /// Whether OnEnable should run when the object is active; only a Behaviour can be off.
-        /// </summary>
-        internal virtual bool IsEnabledFlag { get { return true; } }
-
         #endregion
 
         #region Methods
@@ -37,11 +32,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return m_gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return m_gameObject.GetComponent(type);
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -85,7 +75,7 @@ namespace UnityEngine
                 m_isAwake = true;
                 Lifecycle.Invoke(this, "Awake");
             }
-            if (IsEnabledFlag && !m_isEnableCalled && !IsDestroyed && m_gameObject.IsRunning)
+            if (!m_isEnableCalled && !IsDestroyed && m_gameObject.IsRunning)
             {
                 m_isEnableCalled = true;
                 Lifecycle.Invoke(this, "OnEnable");
@@ -140,40 +130,10 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A component that can be switched off; OnEnable/OnDisable follow enabled while the object is active.
+    /// Base of MonoBehaviour.
     /// </summary>
     public class Behaviour : Component
     {
-        private bool m_enabled = true;
-
-        public bool enabled
-        {
-            get { return m_enabled; }
-            set
-            {
-                if (m_enabled == value)
-                {
-                    return;
-                }
-                m_enabled = value;
-                if (!m_isAwake || IsDestroyed || !m_gameObject.IsRunning)
-                {
-                    return;
-                }
-                if (value && !m_isEnableCalled)
-                {
-                    m_isEnableCalled = true;
-                    Lifecycle.Invoke(this, "OnEnable");
-                }
-                else if (!value && m_isEnableCalled)
-                {
-                    m_isEnableCalled = false;
-                    Lifecycle.Invoke(this, "OnDisable");
-                }
-            }
-        }
-
-        internal override bool IsEnabledFlag { get { return m_enabled; } }
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ namespace UnityEngine
             return keepWaiting;
         }
 
-        public virtual void Reset()
+        public void Reset()
         {
         }
     }
@@ -90,11 +90,6 @@ namespace UnityEngine
                 return Time.RealtimeExact < m_waitUntil - Time.EPSILON;
             }
         }
-
-        public override void Reset()
-        {
-            m_waitUntil = double.NaN;
-        }
     }
 
     /// <summary>
@@ -120,8 +115,6 @@ namespace UnityEngine
         internal AsyncOperation()
         {
         }
-
-        public bool isDone { get { return true; } }
     }
 
     /// <summary>

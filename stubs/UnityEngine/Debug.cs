@@ -13,11 +13,6 @@ namespace UnityEngine
             Console.Out.WriteLine(Format(message));
         }
 
-        public static void LogFormat(string format, params object[] args)
-        {
-            Log(string.Format(format, args));
-        }
-
         public static void LogWarning(object message)
         {
             Console.Error.WriteLine("Warning: " + Format(message));

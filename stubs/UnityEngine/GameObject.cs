@@ -22,10 +22,6 @@ namespace UnityEngine
 
         #endregion
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }

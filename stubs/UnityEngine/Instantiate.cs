@@ -18,7 +18,7 @@ namespace UnityEngine
 
         private readonly Dictionary<object, object> m_map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 
-        public Object Clone(Object original, Transform parent)
+        public Object Clone(Object original)
         {
             GameObject gameObject = original as GameObject;
             Component component = original as Component;
@@ -47,16 +47,7 @@ namespace UnityEngine
                 }
             }
 
-            Transform rootTransform = root.transform;
-            if (parent != null)
-            {
-                rootTransform.m_parent = parent;
-                parent.m_children.Add(rootTransform);
-            }
-            else
-            {
-                rootTransform.m_localPosition = originalTransform.position;
-            }
+            root.transform.m_localPosition = originalTransform.position;
             root.OnRunningChanged(false);
             return (Object)m_map[original];
         }

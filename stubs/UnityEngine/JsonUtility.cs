@@ -70,32 +70,6 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Sets the fields named in the JSON on an existing object; the others keep their values.
-        /// </summary>
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (objectToOverwrite == null)
-            {
-                throw new ArgumentNullException("objectToOverwrite");
-            }
-            if (string.IsNullOrEmpty(json))
-            {
-                return;
-            }
-            try
-            {
-                using (JsonTextReader reader = new JsonTextReader(new StringReader(json)))
-                {
-                    s_serializer.Populate(reader, objectToOverwrite);
-                }
-            }
-            catch (JsonException exception)
-            {
-                throw new ArgumentException("JSON parse error: " + exception.Message, exception);
-            }
-        }
-
-        /// <summary>
         /// Picks the fields Unity serializes and reads and writes them directly.
         /// </summary>
         private sealed class UnityContractResolver : DefaultContractResolver

@@ -5,7 +5,7 @@ using System.Globalization;
 namespace UnityEngine
 {
     /// <summary>
-    /// A 2D vector; converts to and from Vector3 implicitly, as in Unity.
+    /// A 2D vector.
     /// </summary>
     [Serializable]
     public struct Vector2
@@ -19,16 +19,6 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static implicit operator Vector3(Vector2 v)
-        {
-            return new Vector3(v.x, v.y, 0f);
-        }
-
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
-        }
-
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
@@ -36,7 +26,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A 3D vector with Unity's operations; == compares within Unity's tolerance (1e-5).
+    /// A 3D vector with the Unity operations the game uses.
     /// </summary>
     [Serializable]
     public struct Vector3 : IEquatable<Vector3>
@@ -52,13 +42,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
             this.z = z;
-        }
-
-        public Vector3(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-            z = 0f;
         }
 
         #region Constants
@@ -105,34 +88,14 @@ namespace UnityEngine
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
 
-        public static Vector3 operator -(Vector3 a)
-        {
-            return new Vector3(-a.x, -a.y, -a.z);
-        }
-
         public static Vector3 operator *(Vector3 a, float d)
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
         }
 
-        public static Vector3 operator *(float d, Vector3 a)
-        {
-            return a * d;
-        }
-
         public static Vector3 operator /(Vector3 a, float d)
         {
             return new Vector3(a.x / d, a.y / d, a.z / d);
-        }
-
-        public static bool operator ==(Vector3 a, Vector3 b)
-        {
-            return (a - b).sqrMagnitude < EPSILON * EPSILON;
-        }
-
-        public static bool operator !=(Vector3 a, Vector3 b)
-        {
-            return !(a == b);
         }
 
         public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -143,15 +106,6 @@ namespace UnityEngine
         public static Vector3 Cross(Vector3 a, Vector3 b)
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        }
-
-        /// <summary>
-        /// The point at t (clamped to 0..1) on the line from a to b.
-        /// </summary>
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            float ratio = Mathf.Clamp01(t);
-            return new Vector3(a.x + (b.x - a.x) * ratio, a.y + (b.y - a.y) * ratio, a.z + (b.z - a.z) * ratio);
         }
 
         #endregion
@@ -196,30 +150,7 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
-        {
-        }
-
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-
-        /// <summary>
-        /// The colour at t (clamped to 0..1) between a and b, per component.
-        /// </summary>
-        public static Color Lerp(Color a, Color b, float t)
-        {
-            float ratio = Mathf.Clamp01(t);
-            return new Color(a.r + (b.r - a.r) * ratio, a.g + (b.g - a.g) * ratio, a.b + (b.b - a.b) * ratio, a.a + (b.a - a.a) * ratio);
-        }
-
-        public static bool operator ==(Color x, Color y)
-        {
-            return x.Equals(y);
-        }
-
-        public static bool operator !=(Color x, Color y)
-        {
-            return !x.Equals(y);
-        }
 
         public bool Equals(Color other)
         {
@@ -268,53 +199,24 @@ namespace UnityEngine
             m_height = height;
         }
 
-        public float x { get { return m_x; } set { m_x = value; } }
+        public float width { get { return m_width; } }
 
-        public float y { get { return m_y; } set { m_y = value; } }
-
-        public float width { get { return m_width; } set { m_width = value; } }
-
-        public float height { get { return m_height; } set { m_height = value; } }
+        public float height { get { return m_height; } }
     }
 
     /// <summary>
-    /// Float helpers with Unity's names.
+    /// Number helpers with Unity's names.
     /// </summary>
     public static class Mathf
     {
-        public static float Clamp(float value, float min, float max)
-        {
-            return value < min ? min : value > max ? max : value;
-        }
-
         public static int Clamp(int value, int min, int max)
         {
             return value < min ? min : value > max ? max : value;
         }
 
-        public static float Clamp01(float value)
-        {
-            return Clamp(value, 0f, 1f);
-        }
-
         public static int FloorToInt(float value)
         {
             return (int)Math.Floor(value);
-        }
-
-        public static float Lerp(float a, float b, float t)
-        {
-            return a + (b - a) * Clamp01(t);
-        }
-
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
-
-        public static float Max(float a, float b)
-        {
-            return a > b ? a : b;
         }
     }
 }

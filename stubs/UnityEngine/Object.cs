@@ -88,33 +88,13 @@ namespace UnityEngine
 
         #region Instantiate
 
-        public static Object Instantiate(Object original)
-        {
-            return InstantiateCore(original, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return InstantiateCore(original, parent);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)InstantiateCore(original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)InstantiateCore(original, parent);
-        }
-
-        private static Object InstantiateCore(Object original, Transform parent)
         {
             if (IsNull(original))
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
-            return new HierarchyCloner().Clone(original, parent);
+            return (T)new HierarchyCloner().Clone(original);
         }
 
         /// <summary>

@@ -53,8 +53,6 @@ namespace UnityEngine
             get { return m_parent == null ? m_localScale : Vector3.Scale(m_parent.lossyScale, m_localScale); }
         }
 
-        public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
-
         #endregion
 
         #region Methods

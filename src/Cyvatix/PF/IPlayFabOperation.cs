@@ -24,7 +24,7 @@ namespace Cyvatix.PF
         /// <summary>The error of the last attempt, or null.</summary>
         PlayFabError PlayFabError { get; }
 
-        /// <summary>The message of the error of the last attempt, or null.</summary>
+        /// <summary>The message of the error of the last attempt.</summary>
         string ErrorMessage { get; }
 
         /// <summary>How many times the request has been sent.</summary>

@@ -20,6 +20,8 @@ namespace Cyvatix.PF
         private int _startCounter;
 
 
+        #region Constructors
+
         /// <summary>
         /// The request is not sent here, only on Start.
         /// </summary>
@@ -28,15 +30,17 @@ namespace Cyvatix.PF
             _request = request;
         }
 
+        #endregion
 
-        #region IPlayFabOperation
+
+        #region IPlayFabOperation Implementation
 
         public bool IsDone { get { return _isDone; } }
         public bool IsError { get { return _isError; } }
         public bool IsFinished { get { return _isFinished; } }
         public PlayFabResultCommon PlayFabResult { get { return _playFabResult; } }
         public PlayFabError PlayFabError { get { return _playFabError; } }
-        public string ErrorMessage { get { return _playFabError != null ? _playFabError.ErrorMessage : null; } }
+        public string ErrorMessage { get { return _playFabError.ErrorMessage; } }
         public int StartCounter { get { return _startCounter; } }
 
         public void Start()

@@ -44,8 +44,7 @@ namespace Framework.Types
         #region Methods
 
         /// <summary>
-        /// Renderers destroyed in the meantime are skipped; the list is emptied so the pooled
-        /// instance does not keep them reachable.
+        /// The list is emptied so the pooled instance does not keep the renderers reachable.
         /// </summary>
         void System.IDisposable.Dispose()
         {
@@ -54,10 +53,7 @@ namespace Framework.Types
             for (int i = 0; i < n; i++)
             {
                 SpriteRenderer spriteRenderer = spriteRendererList[i];
-                if (spriteRenderer != null)
-                {
-                    spriteRenderer.sortingOrder -= m_offset;
-                }
+                spriteRenderer.sortingOrder -= m_offset;
             }
 
             spriteRendererList.Clear();

@@ -8,9 +8,6 @@ namespace Framework.Types
         NONE = 0,
         RED,
         GREEN,
-        BLUE,
-        YELLOW,
-        PURPLE,
-        ORANGE
+        BLUE
     }
 }

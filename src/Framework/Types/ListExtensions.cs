@@ -10,17 +10,11 @@ namespace Framework.Types
         #region Methods
 
         /// <summary>
-        /// An element picked at random, or the default value (null) for an empty list.
+        /// An element picked at random.
         /// </summary>
         public static T GetRandomElement<T>(this IList<T> _list)
         {
-            int n = _list.Count;
-            if (n == 0)
-            {
-                return default(T);
-            }
-
-            int index = Utility.GetRandomInt32(0, n);
+            int index = Utility.GetRandomInt32(0, _list.Count);
             return _list[index];
         }
 

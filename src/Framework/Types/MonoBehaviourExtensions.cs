@@ -13,25 +13,22 @@ namespace Framework.Types
         #region Methods
 
         /// <summary>
-        /// A coroutine on _monoBehaviour that ends when each of the instructions has. The list is
-        /// copied first, since callers often hand back pooled lists before it ends.
+        /// A coroutine on _monoBehaviour that ends when each of the instructions has.
         /// </summary>
         public static Coroutine DoWait(this MonoBehaviour _monoBehaviour, IList<YieldInstruction> _instructionList)
         {
-            YieldInstruction[] instructionArray = new YieldInstruction[_instructionList.Count];
-            _instructionList.CopyTo(instructionArray, 0);
-            return _monoBehaviour.StartCoroutine(DoWaitRoutine(instructionArray));
+            return _monoBehaviour.StartCoroutine(DoWaitRoutine(_instructionList));
         }
 
         /// <summary>
         /// Waits on each in turn; as they run side by side, it ends when the last of them has.
         /// </summary>
-        private static IEnumerator DoWaitRoutine(YieldInstruction[] _instructionArray)
+        private static IEnumerator DoWaitRoutine(IList<YieldInstruction> _instructionList)
         {
-            int n = _instructionArray.Length;
+            int n = _instructionList.Count;
             for (int i = 0; i < n; i++)
             {
-                YieldInstruction instruction = _instructionArray[i];
+                YieldInstruction instruction = _instructionList[i];
                 yield return instruction;
             }
         }

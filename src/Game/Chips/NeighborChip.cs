@@ -1,6 +1,5 @@
 using UnityEngine;
 
-
 using Game.Events;
 using Game.Fields;
 using Game.Slots;

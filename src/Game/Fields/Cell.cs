@@ -1,9 +1,7 @@
-using Game.Slots;
-
 namespace Game.Fields
 {
 	/// <summary>
-	/// One square of a SquareField at column X and row Y, holding its slot.
+	/// One square of a SquareField at column X and row Y.
 	/// </summary>
 	public sealed class Cell
 	{
@@ -15,9 +13,9 @@ namespace Game.Fields
 
 		private readonly int m_y;
 
-		private Slot m_slot;
-
 		#endregion
+
+		#region Constructors
 
 		public Cell(SquareField _field, int _x, int _y)
 		{
@@ -25,6 +23,8 @@ namespace Game.Fields
 			m_x = _x;
 			m_y = _y;
 		}
+
+		#endregion
 
 		#region Properties
 
@@ -41,12 +41,6 @@ namespace Game.Fields
 		public int Y
 		{
 			get { return m_y; }
-		}
-
-		public Slot Slot
-		{
-			get { return m_slot; }
-			set { m_slot = value; }
 		}
 
 		#endregion

@@ -44,23 +44,13 @@ namespace Game.Fields
 		#region Methods
 
 		/// <summary>
-		/// True when the two slots are orthogonal neighbours on the same field; diagonal and
-		/// further cells, the same slot and a missing slot are not near.
+		/// True when the two slots are orthogonal neighbours; diagonal and further cells and the
+		/// same slot are not near.
 		/// </summary>
 		public bool IsNear(Slot _slot0, Slot _slot1)
 		{
-			if (_slot0 == null || _slot1 == null)
-			{
-				return false;
-			}
-
 			Cell cell0 = _slot0.Cell;
 			Cell cell1 = _slot1.Cell;
-			if (cell0.Field != cell1.Field)
-			{
-				return false;
-			}
-
 			int distanceX = Math.Abs(cell0.X - cell1.X);
 			int distanceY = Math.Abs(cell0.Y - cell1.Y);
 			return distanceX + distanceY == 1;
@@ -78,8 +68,7 @@ namespace Game.Fields
 
 		/// <summary>
 		/// The chip is destroyed at once, so it stops listening before anyone else can raise an
-		/// event it would answer without a slot. A chip already destroyed during the delay is
-		/// left alone.
+		/// event it would answer without a slot.
 		/// </summary>
 		private IEnumerator DoChipDestroyRoutine(Chip _chip, EChipDestroyType _chipDestroyType, Action _callback, float _delay)
 		{
@@ -90,21 +79,15 @@ namespace Game.Fields
 					yield return new WaitForSeconds(_delay);
 				}
 
-				if (_chip != null)
-				{
-					Slot slot = _chip.Slot;
-					if (slot != null)
-					{
-						slot.Chip = null;
-						_chip.Slot = null;
-					}
+				Slot slot = _chip.Slot;
+				slot.Chip = null;
+				_chip.Slot = null;
 
-					IEventServiceProvider eventServiceProvider = EventServiceProvider;
-					eventServiceProvider.Invoke<IChipDestroyHandler>(_handler => _handler.OnChipDestroy(slot, _chip, _chipDestroyType));
+				IEventServiceProvider eventServiceProvider = EventServiceProvider;
+				eventServiceProvider.Invoke<IChipDestroyHandler>(_handler => _handler.OnChipDestroy(slot, _chip, _chipDestroyType));
 
-					IContentServiceProvider contentServiceProvider = ContentServiceProvider;
-					contentServiceProvider.Destroy(_chip, true);
-				}
+				IContentServiceProvider contentServiceProvider = ContentServiceProvider;
+				contentServiceProvider.Destroy(_chip, true);
 			}
 
 			if (_callback != null)

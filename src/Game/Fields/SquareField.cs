@@ -68,11 +68,7 @@ namespace Game.Fields
 			{
 				for (int x = 0; x < width; x++)
 				{
-					Cell cell = new Cell(this, x, y);
-					Slot slot = new Slot(cell);
-					cell.Slot = slot;
-
-					m_slots[y * width + x] = slot;
+					m_slots[y * width + x] = new Slot(new Cell(this, x, y));
 				}
 			}
 		}

@@ -5,7 +5,7 @@ namespace Game.Gameplays
 	/// </summary>
 	public static class CustomersGameplayUtility
 	{
-		#region Constants
+		#region Fields
 
 		/// <summary>
 		/// A customer's target lies from MIN up to, but not including, MAX.

@@ -10,13 +10,9 @@ namespace Game.Services
 	/// </summary>
 	public sealed class AudioServiceProvider : IAudioServiceProvider
 	{
-		#region Constants
+		#region Fields
 
 		private const string AUDIO_CLIP_INFO_LIST_PATH = "AudioClipInfoList";
-
-		#endregion
-
-		#region Fields
 
 		private AudioSource m_audioSource;
 
@@ -42,7 +38,7 @@ namespace Game.Services
 		}
 
 		/// <summary>
-		/// The asset is loaded on each read; null when there is none.
+		/// The asset is loaded on each read.
 		/// </summary>
 		private AudioClipInfoList AudioClipInfoList
 		{
@@ -54,17 +50,11 @@ namespace Game.Services
 		#region Methods
 
 		/// <summary>
-		/// Plays the first clip listed under _id once; an unknown id, a missing list or an entry
-		/// without a clip plays nothing.
+		/// Plays the first clip listed under _id once; an unknown id plays nothing.
 		/// </summary>
 		public void PlayEffect(string _id)
 		{
 			AudioClipInfoList audioClipInfoList = AudioClipInfoList;
-			if (audioClipInfoList == null)
-			{
-				return;
-			}
-
 			AudioClipInfo audioClipInfo;
 			if (!audioClipInfoList.TryGet(_id, out audioClipInfo))
 			{
@@ -72,11 +62,6 @@ namespace Game.Services
 			}
 
 			AudioClip audioClip = audioClipInfo.AudioClip;
-			if (audioClip == null)
-			{
-				return;
-			}
-
 			AudioSource audioSource = AudioSource;
 			audioSource.PlayOneShot(audioClip);
 		}

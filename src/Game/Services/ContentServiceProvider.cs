@@ -23,16 +23,10 @@ namespace Game.Services
 		}
 
 		/// <summary>
-		/// Destroys the entity's object, at once or at the end of the frame; an entity already
-		/// destroyed is left alone.
+		/// Destroys the entity's object, at once or at the end of the frame.
 		/// </summary>
 		public void Destroy(Entity _entity, bool _isImmediate)
 		{
-			if (_entity == null)
-			{
-				return;
-			}
-
 			GameObject gameObject = _entity.gameObject;
 			if (_isImmediate)
 			{

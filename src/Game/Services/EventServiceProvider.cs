@@ -17,9 +17,6 @@ namespace Game.Services
 
 		#region Methods
 
-		/// <summary>
-		/// A listener added twice is kept once.
-		/// </summary>
 		public void AddListener<T>(T _listener) where T : class
 		{
 			Type type = typeof(T);
@@ -30,10 +27,7 @@ namespace Game.Services
 				m_listenerDictionary.Add(type, listenerList);
 			}
 
-			if (!listenerList.Contains(_listener))
-			{
-				listenerList.Add(_listener);
-			}
+			listenerList.Add(_listener);
 		}
 
 		public void RemoveListener<T>(T _listener) where T : class

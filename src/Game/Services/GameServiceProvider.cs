@@ -9,7 +9,7 @@ namespace Game.Services
 	/// </summary>
 	public sealed class GameServiceProvider : IGameServiceProvider
 	{
-		#region Constants
+		#region Fields
 
 		private const string GLOBAL_SETTINGS_PATH = "GlobalSettings";
 

@@ -18,7 +18,6 @@ namespace Game.Settings
 		private float m_activationRatio = 0.5f;
 
 		[SerializeField]
-		[Tooltip("Units a second.")]
 		private float m_chipReplaceVelocity = 10f;
 
 		[SerializeField]

@@ -21,10 +21,14 @@ namespace Game.Slots
 
 		#endregion
 
+		#region Constructors
+
 		public Slot(Cell _cell)
 		{
 			m_cell = _cell;
 		}
+
+		#endregion
 
 		#region Properties
 

@@ -20,11 +20,6 @@ namespace UnityEngine.Events
             m_runtimeCalls.Add(call);
         }
 
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            m_runtimeCalls.Remove(call);
-        }
-
         /// <summary>Wires a listener as the inspector does (Unity's editor UnityEventTools.AddPersistentListener).</summary>
         public void AddPersistentListener(UnityAction<T0> call)
         {
