@@ -19,9 +19,8 @@ namespace PlayFab
             return PlayFabServerStandIn.IsSignedIn;
         }
 
-        // The calls, by name: a Login call signs in; purchases and receipt validations are unpaid
-        // until the server stand-in is set paid; GetTitleData answers title data; the rest answer
-        // a new result of their type.
+        // The calls, by name: a Login call signs in; purchases and receipt validations answer
+        // unpaid; GetTitleData answers title data; the rest answer a new result of their type.
         public static void AcceptTrade(AcceptTradeRequest request, Action<AcceptTradeResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void AddFriend(AddFriendRequest request, Action<AddFriendResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void AddGenericID(AddGenericIDRequest request, Action<AddGenericIDResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }

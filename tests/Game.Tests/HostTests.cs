@@ -24,8 +24,9 @@ namespace Game.Tests
             Assert.DoesNotContain("Exception", log);
             string after = log.Substring(log.IndexOf("Field after a match"));
             Assert.Contains("C.S", after);
-            string[] rows = after.Substring(0, after.IndexOf("Field after three")).Split('\n');
-            Assert.Equal(1, CountOf('X', string.Join("", rows)));
+            string first = after.Substring(0, after.IndexOf("Field after three"));
+            Assert.Equal(1, CountOf('X', first));
+            string[] rows = first.Split('\n');
             // The spray's chip is random: the three later matches destroy it when it stands in their cells.
             int destroyed = (rows[3][2] == 'X' ? 1 : 0) + (rows[2][3] == 'X' ? 1 : 0) + (rows[4][3] == 'X' ? 1 : 0);
             Assert.Equal(4 - destroyed, CountOf('X', after.Substring(after.IndexOf("Field after three"))));
