@@ -9,18 +9,20 @@ using PlayFab.SharedModels;
 namespace PlayFab
 {
     /// <summary>
-    /// The PlayFab client API. A Login call signs the client in; other calls need a signed-in client.
+    /// The PlayFab client API. A Login or Register call signs the client in; other calls need a
+    /// signed-in client, except the title's public key, the Windows Hello challenge and the
+    /// recovery email.
     /// </summary>
     public static class PlayFabClientAPI
     {
-        /// <summary>True once a Login call has succeeded (until PlayFabServerStandIn.Reset).</summary>
+        /// <summary>True once a Login or Register call has succeeded (until PlayFabServerStandIn.Reset).</summary>
         public static bool IsClientLoggedIn()
         {
             return PlayFabServerStandIn.IsSignedIn;
         }
 
-        // The calls, by name: a Login call signs in; purchases and receipt validations answer
-        // unpaid; GetTitleData answers title data; the rest answer a new result of their type.
+        // The calls, by name: a Login or Register call signs in; purchases and receipt validations
+        // answer unpaid; GetTitleData answers title data; the rest answer a new result of their type.
         public static void AcceptTrade(AcceptTradeRequest request, Action<AcceptTradeResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void AddFriend(AddFriendRequest request, Action<AddFriendResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void AddGenericID(AddGenericIDRequest request, Action<AddGenericIDResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
@@ -74,14 +76,14 @@ namespace PlayFab
         public static void GetTime(GetTimeRequest request, Action<GetTimeResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void GetTitleData(GetTitleDataRequest request, Action<GetTitleDataResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, answer: () => new GetTitleDataResult { Data = PlayFabServerStandIn.ReadTitleData(request != null ? request.Keys : null) }); }
         public static void GetTitleNews(GetTitleNewsRequest request, Action<GetTitleNewsResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
-        public static void GetTitlePublicKey(GetTitlePublicKeyRequest request, Action<GetTitlePublicKeyResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
+        public static void GetTitlePublicKey(GetTitlePublicKeyRequest request, Action<GetTitlePublicKeyResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.Open); }
         public static void GetTradeStatus(GetTradeStatusRequest request, Action<GetTradeStatusResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void GetUserData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void GetUserInventory(GetUserInventoryRequest request, Action<GetUserInventoryResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void GetUserPublisherData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void GetUserPublisherReadOnlyData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void GetUserReadOnlyData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
-        public static void GetWindowsHelloChallenge(GetWindowsHelloChallengeRequest request, Action<GetWindowsHelloChallengeResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
+        public static void GetWindowsHelloChallenge(GetWindowsHelloChallengeRequest request, Action<GetWindowsHelloChallengeResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.Open); }
         public static void GrantCharacterToUser(GrantCharacterToUserRequest request, Action<GrantCharacterToUserResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void LinkAndroidDeviceID(LinkAndroidDeviceIDRequest request, Action<LinkAndroidDeviceIDResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void LinkCustomID(LinkCustomIDRequest request, Action<LinkCustomIDResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
@@ -111,14 +113,14 @@ namespace PlayFab
         public static void PurchaseItem(PurchaseItemRequest request, Action<PurchaseItemResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.Purchase); }
         public static void RedeemCoupon(RedeemCouponRequest request, Action<RedeemCouponResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void RegisterForIOSPushNotification(RegisterForIOSPushNotificationRequest request, Action<RegisterForIOSPushNotificationResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
-        public static void RegisterPlayFabUser(RegisterPlayFabUserRequest request, Action<RegisterPlayFabUserResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
-        public static void RegisterWithWindowsHello(RegisterWithWindowsHelloRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
+        public static void RegisterPlayFabUser(RegisterPlayFabUserRequest request, Action<RegisterPlayFabUserResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.SignIn); }
+        public static void RegisterWithWindowsHello(RegisterWithWindowsHelloRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.SignIn); }
         public static void RemoveFriend(RemoveFriendRequest request, Action<RemoveFriendResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void RemoveGenericID(RemoveGenericIDRequest request, Action<RemoveGenericIDResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void RemoveSharedGroupMembers(RemoveSharedGroupMembersRequest request, Action<RemoveSharedGroupMembersResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void ReportPlayer(ReportPlayerClientRequest request, Action<ReportPlayerClientResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void RestoreIOSPurchases(RestoreIOSPurchasesRequest request, Action<RestoreIOSPurchasesResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.Purchase); }
-        public static void SendAccountRecoveryEmail(SendAccountRecoveryEmailRequest request, Action<SendAccountRecoveryEmailResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
+        public static void SendAccountRecoveryEmail(SendAccountRecoveryEmailRequest request, Action<SendAccountRecoveryEmailResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback, CallKind.Open); }
         public static void SetFriendTags(SetFriendTagsRequest request, Action<SetFriendTagsResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void SetPlayerSecret(SetPlayerSecretRequest request, Action<SetPlayerSecretResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }
         public static void StartGame(StartGameRequest request, Action<StartGameResult> resultCallback, Action<PlayFabError> errorCallback) { Send(resultCallback, errorCallback); }

@@ -14,6 +14,8 @@ namespace PlayFab
         Plain,
         /// <summary>Signs the client in.</summary>
         SignIn,
+        /// <summary>Needs no signed-in client; answers a new result.</summary>
+        Open,
         /// <summary>A purchase: answers unpaid.</summary>
         Purchase,
         /// <summary>A receipt validation: answers unpaid.</summary>
@@ -92,7 +94,7 @@ namespace PlayFab
                 return null;
             }
 
-            if (!_isSignedIn)
+            if (!_isSignedIn && kind != CallKind.Open)
             {
                 return MakeError(PlayFabErrorCode.NotAuthenticated, "The client is not signed in.");
             }

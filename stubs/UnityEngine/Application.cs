@@ -104,7 +104,7 @@ namespace UnityEngine
     /// <summary>
     /// Loads a URL: the text of a file:// URL, empty where the file is missing. Done at once.
     /// </summary>
-    public sealed class WWW : CustomYieldInstruction
+    public sealed class WWW : CustomYieldInstruction, IDisposable
     {
         private const string FILE_SCHEME = "file://";
 
@@ -129,5 +129,10 @@ namespace UnityEngine
         public string text { get { return m_text; } }
 
         public override bool keepWaiting { get { return false; } }
+
+        /// <summary>The file was read whole in the constructor, so nothing is left to release.</summary>
+        public void Dispose()
+        {
+        }
     }
 }

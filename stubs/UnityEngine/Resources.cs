@@ -171,9 +171,12 @@ namespace UnityEngine
             s_loadedFiles.Clear();
         }
 
+        /// <summary>
+        /// Resource paths take forward slashes, as on a player; a backslash is part of a name.
+        /// </summary>
         private static string Normalize(string path)
         {
-            return (path ?? string.Empty).Replace('\\', '/').Trim('/');
+            return (path ?? string.Empty).Trim('/');
         }
 
         /// <summary>

@@ -109,6 +109,7 @@ namespace Game.Tests
         [Theory]
         [InlineData("RRRRRRCGBG", 'R', "RRRRRRCXXX")]
         [InlineData("XXXXXXCGBG", 'X', "XXXXXXCXXX")]
+        [InlineData("RRRRRRCGBR", 'R', "RRRRRRCXXR")]
         [InlineData("SSSSSSSSSG", 'S', "SSSSSSSSSX")]
         public void UnsuitableChipsAreLeftAlone(string _layout, char _listed, string _expected)
         {

@@ -89,6 +89,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void RegistrationAndRecoveryEmailAreSentWhileSignedOut()
+        {
+            PlayFabHelper.Initialize();
+            List<PlayFabResultCommon> delivered = new List<PlayFabResultCommon>();
+
+            PlayFabHelper.Service.SendAccountRecoveryEmail(new SendAccountRecoveryEmailRequest(), delivered.Add);
+            PlayFabHelper.Service.RegisterPlayFabUser(new RegisterPlayFabUserRequest(), delivered.Add);
+            EngineLoop.RunUntil(() => delivered.Count == 2, 5f);
+
+            Assert.Equal(new[] { "SendAccountRecoveryEmail", "RegisterPlayFabUser" }, PlayFabServerStandIn.Calls);
+            Assert.IsType<SendAccountRecoveryEmailResult>(delivered[0]);
+            Assert.IsType<RegisterPlayFabUserResult>(delivered[1]);
+            Assert.True(PlayFabHelper.Service.IsClientLoggedIn);
+        }
+
+        [Fact]
         public void RoutesSignInAndLinkRequestsByTheirType()
         {
             PlayFabHelper.Initialize();

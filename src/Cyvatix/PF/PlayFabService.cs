@@ -288,13 +288,10 @@ namespace Cyvatix.PF
             IPlayFabOperation operation = new PlayFabOperation(
                 (result, error) =>
                 {
-                    // The recovery email request also requires a session at send time.
-                    if (IsLoggedIn(resultCallback))
-                    {
-                        PlayFabClientAPI.SendAccountRecoveryEmail(request,
-                                                                 serverRes => SaveInvoke(result, serverRes),
-                                                                 error);
-                    }
+                    // No login check here: the recovery email is for players who cannot log in.
+                    PlayFabClientAPI.SendAccountRecoveryEmail(request,
+                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             error);
                 });
 
             StartOperation(operation, resultCallback, errorCallBack);
@@ -450,13 +447,10 @@ namespace Cyvatix.PF
             IPlayFabOperation operation = new PlayFabOperation(
                 (result, error) =>
                 {
-                    // This is also gated on login, like every call except Login.
-                    if (IsLoggedIn(resultCallback))
-                    {
-                        PlayFabClientAPI.GetTitlePublicKey(request,
-                                                          serverRes => SaveInvoke(result, serverRes),
-                                                          error);
-                    }
+                    // No login check here, so the key can be fetched before login.
+                    PlayFabClientAPI.GetTitlePublicKey(request,
+                                                      serverRes => SaveInvoke(result, serverRes),
+                                                      error);
                 });
 
             StartOperation(operation, resultCallback, errorCallBack);
@@ -473,13 +467,10 @@ namespace Cyvatix.PF
             IPlayFabOperation operation = new PlayFabOperation(
                 (result, error) =>
                 {
-                    // The challenge request goes through the same login gate.
-                    if (IsLoggedIn(resultCallback))
-                    {
-                        PlayFabClientAPI.GetWindowsHelloChallenge(request,
-                                                                 serverRes => SaveInvoke(result, serverRes),
-                                                                 error);
-                    }
+                    // No login check here: the challenge is signed to log in with Windows Hello.
+                    PlayFabClientAPI.GetWindowsHelloChallenge(request,
+                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             error);
                 });
 
             StartOperation(operation, resultCallback, errorCallBack);
@@ -520,14 +511,10 @@ namespace Cyvatix.PF
             IPlayFabOperation operation = new PlayFabOperation(
                 (result, error) =>
                 {
-                    // Registration is gated on an existing session, the same as the other calls.
-                    // Without one, the callback gets null.
-                    if (IsLoggedIn(resultCallback))
-                    {
-                        PlayFabUtility.RegisterNewUser(request,
-                                                      serverRes => SaveInvoke(result, serverRes),
-                                                      error);
-                    }
+                    // No login check here: a new user has no session yet.
+                    PlayFabUtility.RegisterNewUser(request,
+                                                  serverRes => SaveInvoke(result, serverRes),
+                                                  error);
                 });
 
             StartOperation(operation, resultCallback, errorCallBack);

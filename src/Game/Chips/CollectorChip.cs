@@ -278,9 +278,9 @@ namespace Game.Chips
 
 						UpdateSprite();
 
-						// Always runs SPACE_MAX times, so the list needs at least that many chips;
-						// each pick is removed so no chip is replaced twice.
-						for (int i = 0; i < SpaceMax; i++)
+						// Runs SPACE_MAX times, or fewer when fewer chips were found; each pick is
+						// removed so no chip is replaced twice.
+						for (int i = 0; i < SpaceMax && chipList.Count > 0; i++)
 						{
 							Chip chip = chipList.GetRandomElement();
 							YieldInstruction instruction = DoChipReplace(chip);

@@ -234,7 +234,7 @@ namespace Game.Editions
             for (int i = 0; i < splashNamesCount; i++)
             {
                 string splashName = splashNames[i];
-                Texture2D splashLoader = Resources.Load("Splashes\\" + splashName) as Texture2D;
+                Texture2D splashLoader = Resources.Load("Splashes/" + splashName) as Texture2D;
 
                 yield return splashLoader;
 
@@ -285,6 +285,7 @@ namespace Game.Editions
             }
 
             string urlText = urlLoader.text;
+            urlLoader.Dispose();
             InternetShortcutParser internetShortcutParser = new InternetShortcutParser(urlText);
             URL = internetShortcutParser.URL;
         }
