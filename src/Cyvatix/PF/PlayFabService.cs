@@ -75,7 +75,7 @@ namespace Cyvatix.PF
                         // The server result is passed to the operation's result handler, and the
                         // SDK error is passed to its error handler directly.
                         PlayFabClientAPI.AddGenericID(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -102,7 +102,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.AddUsernamePassword(request,
-                                                            serverRes => SaveInvoke(result, serverRes),
+                                                            serverRes => SafeInvoke(result, serverRes),
                                                             error);
                     }
                 });
@@ -126,7 +126,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.GetAccountInfo(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -150,7 +150,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.GetPlayerCombinedInfo(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -173,7 +173,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.GetPlayerProfile(request,
-                                                         serverRes => SaveInvoke(result, serverRes),
+                                                         serverRes => SafeInvoke(result, serverRes),
                                                          error);
                     }
                 });
@@ -196,7 +196,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         // The operation's result handler is passed straight to PlayFabUtility
-                        // here, without the SaveInvoke wrapper.
+                        // here, without the SafeInvoke wrapper.
                         PlayFabUtility.GetPlayFabIDs(request,
                                                     result,
                                                     error);
@@ -246,7 +246,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.RemoveGenericID(request,
-                                                        serverRes => SaveInvoke(result, serverRes),
+                                                        serverRes => SafeInvoke(result, serverRes),
                                                         error);
                     }
                 });
@@ -269,7 +269,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.ReportPlayer(request,
-                                                    serverRes => SaveInvoke(result, serverRes),
+                                                    serverRes => SafeInvoke(result, serverRes),
                                                     error);
                     }
                 });
@@ -290,7 +290,7 @@ namespace Cyvatix.PF
                 {
                     // No login check here: the recovery email is for players who cannot log in.
                     PlayFabClientAPI.SendAccountRecoveryEmail(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                 });
 
@@ -336,7 +336,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.UpdateAvatarUrl(request,
-                                                        serverRes => SaveInvoke(result, serverRes),
+                                                        serverRes => SafeInvoke(result, serverRes),
                                                         error);
                     }
                 });
@@ -359,7 +359,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.UpdateUserTitleDisplayName(request,
-                                                                   serverRes => SaveInvoke(result, serverRes),
+                                                                   serverRes => SafeInvoke(result, serverRes),
                                                                    error);
                     }
                 });
@@ -382,7 +382,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.AttributeInstall(request,
-                                                         serverRes => SaveInvoke(result, serverRes),
+                                                         serverRes => SafeInvoke(result, serverRes),
                                                          error);
                     }
                 });
@@ -405,7 +405,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabUtility.WriteEvent(request,
-                                                 serverRes => SaveInvoke(result, serverRes),
+                                                 serverRes => SafeInvoke(result, serverRes),
                                                  error);
                     }
                 });
@@ -428,7 +428,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.GetPhotonAuthenticationToken(request,
-                                                                     serverRes => SaveInvoke(result, serverRes),
+                                                                     serverRes => SafeInvoke(result, serverRes),
                                                                      error);
                     }
                 });
@@ -449,7 +449,7 @@ namespace Cyvatix.PF
                 {
                     // No login check here, so the key can be fetched before login.
                     PlayFabClientAPI.GetTitlePublicKey(request,
-                                                      serverRes => SaveInvoke(result, serverRes),
+                                                      serverRes => SafeInvoke(result, serverRes),
                                                       error);
                 });
 
@@ -469,7 +469,7 @@ namespace Cyvatix.PF
                 {
                     // No login check here: the challenge is signed to log in with Windows Hello.
                     PlayFabClientAPI.GetWindowsHelloChallenge(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                 });
 
@@ -491,7 +491,7 @@ namespace Cyvatix.PF
                     // Login is queued like everything else, so requests enqueued after it are only
                     // sent after its interval.
                     PlayFabUtility.Login(request,
-                                        serverRes => SaveInvoke(result, serverRes),
+                                        serverRes => SafeInvoke(result, serverRes),
                                         error);
                 });
 
@@ -513,7 +513,7 @@ namespace Cyvatix.PF
                 {
                     // No login check here: a new user has no session yet.
                     PlayFabUtility.RegisterNewUser(request,
-                                                  serverRes => SaveInvoke(result, serverRes),
+                                                  serverRes => SafeInvoke(result, serverRes),
                                                   error);
                 });
 
@@ -535,7 +535,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.SetPlayerSecret(request,
-                                                        serverRes => SaveInvoke(result, serverRes),
+                                                        serverRes => SafeInvoke(result, serverRes),
                                                         error);
                     }
                 });
@@ -558,7 +558,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.GetCharacterData(request,
-                                                         serverRes => SaveInvoke(result, serverRes),
+                                                         serverRes => SafeInvoke(result, serverRes),
                                                          error);
                     }
                 });
@@ -581,7 +581,7 @@ namespace Cyvatix.PF
                     if (IsLoggedIn(resultCallback))
                     {
                         PlayFabClientAPI.GetCharacterReadOnlyData(request,
-                                                                 serverRes => SaveInvoke(result, serverRes),
+                                                                 serverRes => SafeInvoke(result, serverRes),
                                                                  error);
                     }
                 });
@@ -604,7 +604,7 @@ namespace Cyvatix.PF
                     {
                         // The character data write happens only for a logged-in client.
                         PlayFabClientAPI.UpdateCharacterData(request,
-                                                            serverRes => SaveInvoke(result, serverRes),
+                                                            serverRes => SafeInvoke(result, serverRes),
                                                             error);
                     }
                 });
@@ -627,7 +627,7 @@ namespace Cyvatix.PF
                     {
                         // Null result when not logged in at send time.
                         PlayFabClientAPI.GetAllUsersCharacters(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -650,7 +650,7 @@ namespace Cyvatix.PF
                     {
                         // Push registration is only sent with a session.
                         PlayFabClientAPI.AndroidDevicePushNotificationRegistration(request,
-                                                                                       serverRes => SaveInvoke(result, serverRes),
+                                                                                       serverRes => SafeInvoke(result, serverRes),
                                                                                        error);
                     }
                 });
@@ -673,7 +673,7 @@ namespace Cyvatix.PF
                     {
                         // The iOS push registration uses the same login gate.
                         PlayFabClientAPI.RegisterForIOSPushNotification(request,
-                                                                       serverRes => SaveInvoke(result, serverRes),
+                                                                       serverRes => SafeInvoke(result, serverRes),
                                                                        error);
                     }
                 });
@@ -696,7 +696,7 @@ namespace Cyvatix.PF
                     {
                        // Purchase restore is skipped, and null is reported, when logged out.
                        PlayFabClientAPI.RestoreIOSPurchases(request,
-                                                               serverRes => SaveInvoke(result, serverRes),
+                                                               serverRes => SafeInvoke(result, serverRes),
                                                                 error);
                     }
                 });
@@ -719,7 +719,7 @@ namespace Cyvatix.PF
                     {
                         // Receipt validation requires an active session.
                         PlayFabClientAPI.ValidateAmazonIAPReceipt(request,
-                                                                serverRes => SaveInvoke(result, serverRes),
+                                                                serverRes => SafeInvoke(result, serverRes),
                                                                 error);
                     }
                 });
@@ -742,7 +742,7 @@ namespace Cyvatix.PF
                   {
                       // Google Play validation is gated on login.
                       PlayFabClientAPI.ValidateGooglePlayPurchase(request,
-                                                                serverRes => SaveInvoke(result, serverRes),
+                                                                serverRes => SafeInvoke(result, serverRes),
                                                                 error);
                   }
               });
@@ -765,7 +765,7 @@ namespace Cyvatix.PF
                   {
                       // iOS receipt validation is gated on login.
                       PlayFabClientAPI.ValidateIOSReceipt(request,
-                                                                serverRes => SaveInvoke(result, serverRes),
+                                                                serverRes => SafeInvoke(result, serverRes),
                                                                 error);
                   }
               });
@@ -788,7 +788,7 @@ namespace Cyvatix.PF
                   {
                       // Windows receipt validation is gated on login.
                       PlayFabClientAPI.ValidateWindowsStoreReceipt(request,
-                                                                  serverRes => SaveInvoke(result, serverRes),
+                                                                  serverRes => SafeInvoke(result, serverRes),
                                                                   error);
                   }
               });
@@ -811,7 +811,7 @@ namespace Cyvatix.PF
                     {
                         // The inventory read is skipped without a session.
                         PlayFabClientAPI.GetUserInventory(request,
-                                                        serverRes => SaveInvoke(result, serverRes),
+                                                        serverRes => SafeInvoke(result, serverRes),
                                                         error);
                     }
                 });
@@ -835,7 +835,7 @@ namespace Cyvatix.PF
                         // Payment is sent only when logged in. A failed payment is only retried if
                         // its error code is listed as retryable.
                         PlayFabClientAPI.PayForPurchase(request,
-                                                      serverRes => SaveInvoke(result, serverRes),
+                                                      serverRes => SafeInvoke(result, serverRes),
                                                       error);
                     }
                 });
@@ -859,7 +859,7 @@ namespace Cyvatix.PF
                         // Purchases are queued, so several purchases are sent one by one, with the
                         // interval between them.
                         PlayFabClientAPI.PurchaseItem(request,
-                                                    serverRes => SaveInvoke(result, serverRes),
+                                                    serverRes => SafeInvoke(result, serverRes),
                                                     error);
                     }
                 });
@@ -882,7 +882,7 @@ namespace Cyvatix.PF
                     {
                         // The coupon is only redeemed with a session at send time.
                         PlayFabClientAPI.RedeemCoupon(request,
-                                                    serverRes => SaveInvoke(result, serverRes),
+                                                    serverRes => SafeInvoke(result, serverRes),
                                                     error);
                     }
                 });
@@ -905,7 +905,7 @@ namespace Cyvatix.PF
                     {
                         // Starting a purchase requires login.
                         PlayFabClientAPI.StartPurchase(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -928,7 +928,7 @@ namespace Cyvatix.PF
                     {
                         // The currency subtraction is sent only when logged in.
                         PlayFabClientAPI.SubtractUserVirtualCurrency(request,
-                                                                   serverRes => SaveInvoke(result, serverRes),
+                                                                   serverRes => SafeInvoke(result, serverRes),
                                                                    error);
                     }
                 });
@@ -951,7 +951,7 @@ namespace Cyvatix.PF
                     {
                         // The currency addition is sent only when logged in.
                         PlayFabClientAPI.AddUserVirtualCurrency(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -975,7 +975,7 @@ namespace Cyvatix.PF
                         // The confirmation is queued after any earlier purchase steps from this
                         // service.
                         PlayFabClientAPI.ConfirmPurchase(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -998,7 +998,7 @@ namespace Cyvatix.PF
                     {
                         // Item consumption is gated on login.
                         PlayFabClientAPI.ConsumeItem(request,
-                                                   serverRes => SaveInvoke(result, serverRes),
+                                                   serverRes => SafeInvoke(result, serverRes),
                                                    error);
                     }
                 });
@@ -1021,7 +1021,7 @@ namespace Cyvatix.PF
                     {
                         // The character inventory read is gated on login.
                         PlayFabClientAPI.GetCharacterInventory(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -1044,7 +1044,7 @@ namespace Cyvatix.PF
                     {
                         // The purchase lookup is gated on login.
                         PlayFabClientAPI.GetPurchase(request,
-                                                   serverRes => SaveInvoke(result, serverRes),
+                                                   serverRes => SafeInvoke(result, serverRes),
                                                    error);
                     }
                 });
@@ -1067,7 +1067,7 @@ namespace Cyvatix.PF
                     {
                         // Container unlock is gated on login.
                         PlayFabClientAPI.UnlockContainerInstance(request,
-                                                               serverRes => SaveInvoke(result, serverRes),
+                                                               serverRes => SafeInvoke(result, serverRes),
                                                                error);
                     }
                 });
@@ -1090,7 +1090,7 @@ namespace Cyvatix.PF
                     {
                         // Container item unlock is gated on login.
                         PlayFabClientAPI.UnlockContainerItem(request,
-                                                           serverRes => SaveInvoke(result, serverRes),
+                                                           serverRes => SafeInvoke(result, serverRes),
                                                            error);
                     }
                 });
@@ -1113,7 +1113,7 @@ namespace Cyvatix.PF
                     {
                         // The segment read is gated on login.
                         PlayFabClientAPI.GetPlayerSegments(request,
-                                                          serverRes => SaveInvoke(result, serverRes),
+                                                          serverRes => SafeInvoke(result, serverRes),
                                                           error);
                     }
                 });
@@ -1136,7 +1136,7 @@ namespace Cyvatix.PF
                     {
                         // The tag read is gated on login.
                         PlayFabClientAPI.GetPlayerTags(request,
-                                                      serverRes => SaveInvoke(result, serverRes),
+                                                      serverRes => SafeInvoke(result, serverRes),
                                                       error);
                     }
                 });
@@ -1159,7 +1159,7 @@ namespace Cyvatix.PF
                     {
                         // The method name ends in Request, but it calls GetCharacterStatistics.
                         PlayFabClientAPI.GetCharacterStatistics(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -1182,7 +1182,7 @@ namespace Cyvatix.PF
                     {
                         // The leaderboard read is gated on login.
                         PlayFabClientAPI.GetCharacterLeaderboard(request,
-                                                               serverRes => SaveInvoke(result, serverRes),
+                                                               serverRes => SafeInvoke(result, serverRes),
                                                                error);
                     }
                 });
@@ -1205,7 +1205,7 @@ namespace Cyvatix.PF
                     {
                         // Gated on login at send time.
                         PlayFabClientAPI.GetLeaderboardAroundCharacter(request,
-                                                                     serverRes => SaveInvoke(result, serverRes),
+                                                                     serverRes => SafeInvoke(result, serverRes),
                                                                      error);
                     }
                 });
@@ -1228,7 +1228,7 @@ namespace Cyvatix.PF
                     {
                         // Gated on login at send time.
                         PlayFabClientAPI.GetLeaderboardForUserCharacters(request,
-                                                                        serverRes => SaveInvoke(result, serverRes),
+                                                                        serverRes => SafeInvoke(result, serverRes),
                                                                         error);
                     }
                 });
@@ -1251,7 +1251,7 @@ namespace Cyvatix.PF
                     {
                         // Granting a character requires a session.
                         PlayFabClientAPI.GrantCharacterToUser(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                     }
                 });
@@ -1274,7 +1274,7 @@ namespace Cyvatix.PF
                     {
                         // The statistics update requires a session.
                         PlayFabClientAPI.UpdateCharacterStatistics(request,
-                                                                  serverRes => SaveInvoke(result, serverRes),
+                                                                  serverRes => SafeInvoke(result, serverRes),
                                                                   error);
                     }
                 });
@@ -1297,7 +1297,7 @@ namespace Cyvatix.PF
                     {
                         // The URL request requires a session.
                         PlayFabClientAPI.GetContentDownloadUrl(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                     }
                 });
@@ -1320,7 +1320,7 @@ namespace Cyvatix.PF
                     {
                         // The friend add is skipped when logged out.
                         PlayFabClientAPI.AddFriend(request,
-                                                 serverRes => SaveInvoke(result, serverRes),
+                                                 serverRes => SafeInvoke(result, serverRes),
                                                  error);
                     }
                 });
@@ -1343,7 +1343,7 @@ namespace Cyvatix.PF
                     {
                         // The friends list read is gated on login.
                         PlayFabClientAPI.GetFriendsList(request,
-                                                      serverRes => SaveInvoke(result, serverRes),
+                                                      serverRes => SafeInvoke(result, serverRes),
                                                       error);
                     }
                 });
@@ -1366,7 +1366,7 @@ namespace Cyvatix.PF
                     {
                         // Friend removal is gated on login.
                         PlayFabClientAPI.RemoveFriend(request,
-                                                    serverRes => SaveInvoke(result, serverRes),
+                                                    serverRes => SafeInvoke(result, serverRes),
                                                     error);
                     }
                 });
@@ -1389,7 +1389,7 @@ namespace Cyvatix.PF
                     {
                         // Tag setting is gated on login.
                         PlayFabClientAPI.SetFriendTags(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -1412,7 +1412,7 @@ namespace Cyvatix.PF
                     {
                         // The game list read is gated on login.
                         PlayFabClientAPI.GetCurrentGames(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -1435,7 +1435,7 @@ namespace Cyvatix.PF
                     {
                         // The region list read is gated on login.
                         PlayFabClientAPI.GetGameServerRegions(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                     }
                 });
@@ -1458,7 +1458,7 @@ namespace Cyvatix.PF
                     {
                         // The matchmaking request is gated on login.
                         PlayFabClientAPI.Matchmake(request,
-                                                  serverRes => SaveInvoke(result, serverRes),
+                                                  serverRes => SafeInvoke(result, serverRes),
                                                   error);
                     }
                 });
@@ -1481,7 +1481,7 @@ namespace Cyvatix.PF
                     {
                         // The game start request is gated on login.
                         PlayFabClientAPI.StartGame(request,
-                                                  serverRes => SaveInvoke(result, serverRes),
+                                                  serverRes => SafeInvoke(result, serverRes),
                                                   error);
                     }
                 });
@@ -1504,7 +1504,7 @@ namespace Cyvatix.PF
                     {
                         // The friend leaderboard read is gated on login.
                         PlayFabClientAPI.GetFriendLeaderboard(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                     }
                 });
@@ -1527,7 +1527,7 @@ namespace Cyvatix.PF
                     {
                         // Gated on login at send time.
                         PlayFabClientAPI.GetFriendLeaderboardAroundPlayer(request,
-                                                                         serverRes => SaveInvoke(result, serverRes),
+                                                                         serverRes => SafeInvoke(result, serverRes),
                                                                          error);
                     }
                 });
@@ -1550,7 +1550,7 @@ namespace Cyvatix.PF
                     {
                         // The leaderboard page read is gated on login.
                         PlayFabClientAPI.GetLeaderboard(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -1573,7 +1573,7 @@ namespace Cyvatix.PF
                     {
                         // Gated on login at send time.
                         PlayFabClientAPI.GetLeaderboardAroundPlayer(request,
-                                                                   serverRes => SaveInvoke(result, serverRes),
+                                                                   serverRes => SafeInvoke(result, serverRes),
                                                                    error);
                     }
                 });
@@ -1596,7 +1596,7 @@ namespace Cyvatix.PF
                     {
                         // The statistics read is gated on login.
                         PlayFabClientAPI.GetPlayerStatistics(request,
-                                                            serverRes => SaveInvoke(result, serverRes),
+                                                            serverRes => SafeInvoke(result, serverRes),
                                                             error);
                     }
                 });
@@ -1619,7 +1619,7 @@ namespace Cyvatix.PF
                     {
                         // The version read is gated on login.
                         PlayFabClientAPI.GetPlayerStatisticVersions(request,
-                                                                   serverRes => SaveInvoke(result, serverRes),
+                                                                   serverRes => SafeInvoke(result, serverRes),
                                                                    error);
                     }
                 });
@@ -1642,7 +1642,7 @@ namespace Cyvatix.PF
                     {
                         // The user data read is gated on login.
                         PlayFabClientAPI.GetUserData(request,
-                                                    serverRes => SaveInvoke(result, serverRes),
+                                                    serverRes => SafeInvoke(result, serverRes),
                                                     error);
                     }
                 });
@@ -1665,7 +1665,7 @@ namespace Cyvatix.PF
                     {
                         // The publisher data read is gated on login.
                         PlayFabClientAPI.GetUserPublisherData(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                     }
                 });
@@ -1688,7 +1688,7 @@ namespace Cyvatix.PF
                     {
                         // Gated on login at send time.
                         PlayFabClientAPI.GetUserPublisherReadOnlyData(request,
-                                                                     serverRes => SaveInvoke(result, serverRes),
+                                                                     serverRes => SafeInvoke(result, serverRes),
                                                                      error);
                     }
                 });
@@ -1711,7 +1711,7 @@ namespace Cyvatix.PF
                     {
                         // Gated on login at send time.
                         PlayFabClientAPI.GetUserReadOnlyData(request,
-                                                            serverRes => SaveInvoke(result, serverRes),
+                                                            serverRes => SafeInvoke(result, serverRes),
                                                             error);
                     }
                 });
@@ -1735,7 +1735,7 @@ namespace Cyvatix.PF
                         // The statistics write is gated on login. Writes queued in a row reach the
                         // server in call order.
                         PlayFabClientAPI.UpdatePlayerStatistics(request,
-                                                               serverRes => SaveInvoke(result, serverRes),
+                                                               serverRes => SafeInvoke(result, serverRes),
                                                                error);
                     }
                 });
@@ -1758,7 +1758,7 @@ namespace Cyvatix.PF
                     {
                         // The user data write is gated on login and sent in queue order.
                         PlayFabClientAPI.UpdateUserData(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -1781,7 +1781,7 @@ namespace Cyvatix.PF
                     {
                         // The publisher data write is gated on login.
                         PlayFabClientAPI.UpdateUserPublisherData(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -1804,7 +1804,7 @@ namespace Cyvatix.PF
                     {
                         // The cloud script call is gated on login. A retry runs the script again.
                         PlayFabClientAPI.ExecuteCloudScript(request,
-                                                           serverRes => SaveInvoke(result, serverRes),
+                                                           serverRes => SafeInvoke(result, serverRes),
                                                            error);
                     }
                 });
@@ -1827,7 +1827,7 @@ namespace Cyvatix.PF
                     {
                         // Adding members is gated on login.
                         PlayFabClientAPI.AddSharedGroupMembers(request,
-                                                             serverRes => SaveInvoke(result, serverRes),
+                                                             serverRes => SafeInvoke(result, serverRes),
                                                              error);
                     }
                 });
@@ -1850,7 +1850,7 @@ namespace Cyvatix.PF
                     {
                         // Group creation is gated on login.
                         PlayFabClientAPI.CreateSharedGroup(request,
-                                                          serverRes => SaveInvoke(result, serverRes),
+                                                          serverRes => SafeInvoke(result, serverRes),
                                                           error);
                     }
                 });
@@ -1873,7 +1873,7 @@ namespace Cyvatix.PF
                     {
                         // The group data read is gated on login.
                         PlayFabClientAPI.GetSharedGroupData(request,
-                                                           serverRes => SaveInvoke(result, serverRes),
+                                                           serverRes => SafeInvoke(result, serverRes),
                                                            error);
                     }
                 });
@@ -1896,7 +1896,7 @@ namespace Cyvatix.PF
                     {
                         // Member removal is gated on login.
                         PlayFabClientAPI.RemoveSharedGroupMembers(request,
-                                                                 serverRes => SaveInvoke(result, serverRes),
+                                                                 serverRes => SafeInvoke(result, serverRes),
                                                                  error);
                     }
                 });
@@ -1919,7 +1919,7 @@ namespace Cyvatix.PF
                     {
                         // The group data write is gated on login.
                         PlayFabClientAPI.UpdateSharedGroupData(request,
-                                                              serverRes => SaveInvoke(result, serverRes),
+                                                              serverRes => SafeInvoke(result, serverRes),
                                                               error);
                     }
                 });
@@ -1942,7 +1942,7 @@ namespace Cyvatix.PF
                     {
                         // The catalog read is gated on login.
                         PlayFabClientAPI.GetCatalogItems(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -1965,7 +1965,7 @@ namespace Cyvatix.PF
                     {
                         // The publisher data read is gated on login.
                         PlayFabClientAPI.GetPublisherData(request,
-                                                         serverRes => SaveInvoke(result, serverRes),
+                                                         serverRes => SafeInvoke(result, serverRes),
                                                          error);
                     }
                 });
@@ -1988,7 +1988,7 @@ namespace Cyvatix.PF
                     {
                         // The store read is gated on login.
                         PlayFabClientAPI.GetStoreItems(request,
-                                                       serverRes => SaveInvoke(result, serverRes),
+                                                       serverRes => SafeInvoke(result, serverRes),
                                                        error);
                     }
                 });
@@ -2012,7 +2012,7 @@ namespace Cyvatix.PF
                         // Server time is read when the request is sent, which can be later than
                         // the call because of the queue delay.
                         PlayFabClientAPI.GetTime(request,
-                                             serverRes => SaveInvoke(result, serverRes),
+                                             serverRes => SafeInvoke(result, serverRes),
                                              error);
                     }
                 });
@@ -2035,7 +2035,7 @@ namespace Cyvatix.PF
                     {
                         // The title data read is gated on login.
                         PlayFabClientAPI.GetTitleData(request,
-                                                  serverRes => SaveInvoke(result, serverRes),
+                                                  serverRes => SafeInvoke(result, serverRes),
                                                   error);
                     }
                 });
@@ -2058,7 +2058,7 @@ namespace Cyvatix.PF
                     {
                         // The news read is gated on login.
                         PlayFabClientAPI.GetTitleNews(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -2085,7 +2085,7 @@ namespace Cyvatix.PF
                     {
                         // Accepting a trade requires a session at send time.
                         PlayFabClientAPI.AcceptTrade(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -2107,7 +2107,7 @@ namespace Cyvatix.PF
                     {
                         // Cancelling a trade requires a session at send time.
                         PlayFabClientAPI.CancelTrade(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -2129,7 +2129,7 @@ namespace Cyvatix.PF
                     {
                         // The trade list read is gated on login.
                         PlayFabClientAPI.GetPlayerTrades(request,
-                                                     serverRes => SaveInvoke(result, serverRes),
+                                                     serverRes => SafeInvoke(result, serverRes),
                                                      error);
                     }
                 });
@@ -2151,7 +2151,7 @@ namespace Cyvatix.PF
                     {
                         // The status read is gated on login.
                         PlayFabClientAPI.GetTradeStatus(request,
-                                                   serverRes => SaveInvoke(result, serverRes),
+                                                   serverRes => SafeInvoke(result, serverRes),
                                                    error);
                     }
                 });
@@ -2173,7 +2173,7 @@ namespace Cyvatix.PF
                     {
                         // Opening a trade requires a session at send time.
                         PlayFabClientAPI.OpenTrade(request,
-                                                   serverRes => SaveInvoke(result, serverRes),
+                                                   serverRes => SafeInvoke(result, serverRes),
                                                    error);
                     }
                 });
@@ -2203,7 +2203,7 @@ namespace Cyvatix.PF
 
                 // When not logged in, the caller's result callback gets null right away and the
                 // server call is skipped. Callers must treat a null result as "not sent".
-                SaveInvoke(resultCallback, null);
+                SafeInvoke(resultCallback, null);
             }
 
             // This is true only when the client API reports a logged-in session.
@@ -2212,7 +2212,7 @@ namespace Cyvatix.PF
 
 
         /// <summary>콜백이 있을 때만 호출.</summary>
-        private void SaveInvoke(Action<PlayFabResultCommon> resultCallback, PlayFabResultCommon result)
+        private void SafeInvoke(Action<PlayFabResultCommon> resultCallback, PlayFabResultCommon result)
         {
             // Callbacks are optional (every public method defaults them to null), so each call
             // site goes through this null guard.

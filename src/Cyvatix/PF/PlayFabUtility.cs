@@ -29,7 +29,7 @@ namespace Cyvatix.PF
                     {
                         // Each typed result is passed on as PlayFabResultCommon, so the caller
                         // must cast it back to the concrete result type.
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -42,7 +42,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (GetPlayFabIDsFromGameCenterIDsResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -55,7 +55,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (GetPlayFabIDsFromGenericIDsResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -68,7 +68,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (GetPlayFabIDsFromGoogleIDsResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -81,7 +81,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (GetPlayFabIDsFromKongregateIDsResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -94,7 +94,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (GetPlayFabIDsFromSteamIDsResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -107,7 +107,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (GetPlayFabIDsFromTwitchIDsResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -119,7 +119,7 @@ namespace Cyvatix.PF
                 // Callers cannot tell an unsupported request from a lookup that returned nothing
                 // without checking for null, since the error callback is never raised on this
                 // path.
-                SaveInvoke(resultCallback, null);
+                SafeInvoke(resultCallback, null);
             }
         }
 
@@ -137,7 +137,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkAndroidDeviceIDResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -150,7 +150,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkCustomIDResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -163,7 +163,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkFacebookAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -176,7 +176,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkGameCenterAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -189,7 +189,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkGoogleAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -202,7 +202,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkIOSDeviceIDResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -217,7 +217,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkKongregateAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -230,7 +230,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkSteamAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -243,7 +243,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkTwitchAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -258,7 +258,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LinkWindowsHelloAccountResponse result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -266,7 +266,7 @@ namespace Cyvatix.PF
             else
             {
                 Debug.LogError("Invalid request.");
-                SaveInvoke(resultCallback, null);
+                SafeInvoke(resultCallback, null);
             }
         }
 
@@ -284,7 +284,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkAndroidDeviceIDResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -297,7 +297,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkCustomIDResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -310,7 +310,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkFacebookAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -323,7 +323,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkGameCenterAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -336,7 +336,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkGoogleAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -349,7 +349,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkIOSDeviceIDResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -362,7 +362,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkKongregateAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -375,7 +375,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkSteamAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -388,7 +388,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkTwitchAccountResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -401,7 +401,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (UnlinkWindowsHelloAccountResponse result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -409,7 +409,7 @@ namespace Cyvatix.PF
             else
             {
                 Debug.LogError("Invalid request.");
-                SaveInvoke(resultCallback, null);
+                SafeInvoke(resultCallback, null);
             }
         }
 
@@ -441,7 +441,7 @@ namespace Cyvatix.PF
                 else
                 {
                     Debug.LogError("Invalid request.");
-                    // The callback is checked by hand here because SaveInvoke takes the common
+                    // The callback is checked by hand here because SafeInvoke takes the common
                     // result type, not WriteEventResponse.
                     if (resultCallback != null)
                     {
@@ -543,7 +543,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (RegisterPlayFabUserResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -560,7 +560,7 @@ namespace Cyvatix.PF
                     targetRequest,
                     (LoginResult result) =>
                     {
-                        SaveInvoke(resultCallback, result);
+                        SafeInvoke(resultCallback, result);
                     },
                     errorCallback
                 );
@@ -571,7 +571,7 @@ namespace Cyvatix.PF
         /// Calls the callback only when it is non-null, so every route above accepts a missing
         /// callback.
         /// </summary>
-        private static void SaveInvoke(Action<PlayFabResultCommon> resultCallback, PlayFabResultCommon result)
+        private static void SafeInvoke(Action<PlayFabResultCommon> resultCallback, PlayFabResultCommon result)
         {
             if (resultCallback != null)
             {

@@ -46,11 +46,11 @@ namespace Game.Data
 		/// </summary>
 		public static float Crypt(float _value)
 		{
-			FloatAsInt floatAsInit;
-			floatAsInit.i = 0;
-			floatAsInit.f = _value;
-			floatAsInit.i ^= KEY;
-			return floatAsInit.f;
+			FloatAsInt floatAsInt;
+			floatAsInt.i = 0;
+			floatAsInt.f = _value;
+			floatAsInt.i ^= KEY;
+			return floatAsInt.f;
 		}
 
 		#endregion

@@ -27,18 +27,18 @@ namespace Game.Editions
         [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
         private static void LoadEdition()
         {
-            TextAsset textAssets = (TextAsset)Resources.Load("game", typeof(TextAsset));
-            if (textAssets != null)
+            TextAsset gameTextAsset = (TextAsset)Resources.Load("game", typeof(TextAsset));
+            if (gameTextAsset != null)
             {
-                string gameEddition = textAssets.text;
-                m_gameEdition = EditionSettings.DeserializeGameEdition(gameEddition) as GameEdition;
+                string gameEditionJson = gameTextAsset.text;
+                m_gameEdition = EditionSettings.DeserializeGameEdition(gameEditionJson) as GameEdition;
                 Debug.Log("Success prepeare edition");
             }
 
-            TextAsset textAssetss = (TextAsset)Resources.Load(EDITION_FILE_NAME, typeof(TextAsset));
-            if (textAssetss != null)
+            TextAsset editionTextAsset = (TextAsset)Resources.Load(EDITION_FILE_NAME, typeof(TextAsset));
+            if (editionTextAsset != null)
             {
-                string json = textAssetss.text;
+                string json = editionTextAsset.text;
                 m_allData = EditionSettings.Deserialize(json) as EditionDataList;
             }
 

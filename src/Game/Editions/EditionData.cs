@@ -234,20 +234,20 @@ namespace Game.Editions
             for (int i = 0; i < splashNamesCount; i++)
             {
                 string splashName = splashNames[i];
-                Texture2D splashLoader = Resources.Load("Splashes/" + splashName) as Texture2D;
+                Texture2D splashTexture = Resources.Load("Splashes/" + splashName) as Texture2D;
 
-                yield return splashLoader;
+                yield return splashTexture;
 
-                if (splashLoader != null)
+                if (splashTexture != null)
                 {
                     Vector2 pivot = new Vector2(0.5f, 0.5f);
-                    Rect splashRect = new Rect(0, 0, splashLoader.width, splashLoader.height);
-                    Sprite splashSprite = Sprite.Create(splashLoader, splashRect, pivot);
+                    Rect splashRect = new Rect(0, 0, splashTexture.width, splashTexture.height);
+                    Sprite splashSprite = Sprite.Create(splashTexture, splashRect, pivot);
                     splashSprite.name = splashName;
                     splashImages[i] = splashSprite;
                 }
                 // Runs even when the load failed.
-                Resources.UnloadAsset(splashLoader);
+                Resources.UnloadAsset(splashTexture);
 
             }
         }
