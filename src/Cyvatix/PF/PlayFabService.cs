@@ -2235,7 +2235,6 @@ namespace Cyvatix.PF
 
         private void StartOperation(OperationInfo operationInfo)
         {
-            IPlayFabOperation operation = operationInfo.Operation;
             // Every request goes through this queue, whether it is new or a retry. Nothing is sent
             // directly from the public methods.
             _operationsQueue.Enqueue(operationInfo);

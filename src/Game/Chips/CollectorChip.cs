@@ -272,10 +272,6 @@ namespace Game.Chips
 				{
 					using (AutoList<YieldInstruction> instructionList = AutoList<YieldInstruction>.Create())
 					{
-						CollectorChipSettings collectorChipSettings = CollectorChipSettings;
-						float duration = collectorChipSettings.ActivationDuration;
-						float ratio = collectorChipSettings.ActivationRatio;
-
 						UpdateSprite();
 
 						// Runs SPACE_MAX times, or fewer when fewer chips were found; each pick is
@@ -373,10 +369,6 @@ namespace Game.Chips
 			using (AutoLocker.Create(slot))
 			using (AutoLocker.Create(this))
 			{
-				CollectorChipSettings collectorChipSettings = CollectorChipSettings;
-				float duration = collectorChipSettings.IterationDuration;
-				float ratio = collectorChipSettings.IterationRatio;
-
 				UpdateSprite();
 
 				yield return null;

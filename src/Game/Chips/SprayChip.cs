@@ -200,8 +200,6 @@ namespace Game.Chips
 					Vector3 position0 = chip0TransformPosition;
 					Vector3 position1 = chip1TransformPosition;
 
-					Vector3 movement = position1 - position0;
-					float movementMagnitude = movement.magnitude;
 					float duration = sprayChipSettings.ChipReplaceDuration;
 
 					// Keeps the flying chip drawn above the board.

@@ -31,7 +31,7 @@ namespace Game.Editions
             if (gameTextAsset != null)
             {
                 string gameEditionJson = gameTextAsset.text;
-                m_gameEdition = EditionSettings.DeserializeGameEdition(gameEditionJson) as GameEdition;
+                m_gameEdition = EditionSettings.DeserializeGameEdition(gameEditionJson);
                 Debug.Log("Success prepeare edition");
             }
 
@@ -39,7 +39,7 @@ namespace Game.Editions
             if (editionTextAsset != null)
             {
                 string json = editionTextAsset.text;
-                m_allData = EditionSettings.Deserialize(json) as EditionDataList;
+                m_allData = EditionSettings.Deserialize(json);
             }
 
             // Throws if either resource is missing, because m_allData or m_gameEdition stays null.

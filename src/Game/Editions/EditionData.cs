@@ -225,7 +225,6 @@ namespace Game.Editions
         /// </summary>
         public IEnumerator LoadSplashImageFiles()
         {
-            string splashFolder = SplashFolderPath;
             string[] splashNames = SplashNames;
             int splashNamesCount = splashNames.Length;
             SplashImages = new Sprite[splashNamesCount];

@@ -59,7 +59,7 @@ namespace Game.Effects
 
             // The control point sits 25–50% along the path and is pushed sideways by the bulge
             // height.
-            Vector3 middleOfTheWay = beginPosition + path * Utility.GetRandomSingle(0.25f, 0.50f) + (Vector3)(orth * height);
+            Vector3 middleOfTheWay = beginPosition + path * Utility.GetRandomSingle(0.25f, 0.50f) + orth * height;
 
             Vector3[] pointsWay = { middleOfTheWay, endPosition };
             Tweener[] tweeners =

@@ -3,19 +3,13 @@ using UnityEngine;
 namespace Game.Settings
 {
 	/// <summary>
-	/// Settings of the "CollectorChip": its timings, how the generated chips fly, and which
-	/// chips it may turn.
+	/// Settings of the "CollectorChip": how the generated chips fly, and which chips it may
+	/// turn.
 	/// </summary>
 	[CreateAssetMenu(fileName = "CollectorChipSettings", menuName = "Game/Settings/CollectorChipSettings")]
 	public sealed class CollectorChipSettings : ChipSettings
 	{
 		#region Fields
-
-		[SerializeField]
-		private float m_activationDuration = 0.5f;
-
-		[SerializeField]
-		private float m_activationRatio = 0.5f;
 
 		[SerializeField]
 		private float m_chipReplaceVelocity = 10f;
@@ -26,25 +20,9 @@ namespace Game.Settings
 		[SerializeField]
 		private float m_chipReplaceRatio1 = 0.25f;
 
-		[SerializeField]
-		private float m_iterationDuration = 0.25f;
-
-		[SerializeField]
-		private float m_iterationRatio = 0.5f;
-
 		#endregion
 
 		#region Properties
-
-		public float ActivationDuration
-		{
-			get { return m_activationDuration; }
-		}
-
-		public float ActivationRatio
-		{
-			get { return m_activationRatio; }
-		}
 
 		/// <summary>
 		/// The speed of a generated chip's flight, so its time grows with the distance.
@@ -68,16 +46,6 @@ namespace Game.Settings
 		public float ChipReplaceRatio1
 		{
 			get { return m_chipReplaceRatio1; }
-		}
-
-		public float IterationDuration
-		{
-			get { return m_iterationDuration; }
-		}
-
-		public float IterationRatio
-		{
-			get { return m_iterationRatio; }
 		}
 
 		#endregion
