@@ -7,7 +7,8 @@ using Game.Chips;
 namespace Game.Settings
 {
 	/// <summary>
-	/// Base of the special chips' settings: the asset ids of the chips they may turn.
+	/// Base of the special chips' settings: how their generated chips' flight bends, and the asset
+	/// ids of the chips they may turn.
 	/// </summary>
 	public abstract class ChipSettings : ScriptableObject
 	{
@@ -15,6 +16,12 @@ namespace Game.Settings
 
 		[SerializeField]
 		private List<string> m_suitableChipAssetIds;
+
+		[SerializeField]
+		private float m_chipReplaceRatio0 = 0.5f;
+
+		[SerializeField]
+		private float m_chipReplaceRatio1 = 0.25f;
 
 		#endregion
 
@@ -31,6 +38,22 @@ namespace Game.Settings
 
 				return m_suitableChipAssetIds;
 			}
+		}
+
+		/// <summary>
+		/// Where along the flight the arc bends, as a share of the way.
+		/// </summary>
+		public float ChipReplaceRatio0
+		{
+			get { return m_chipReplaceRatio0; }
+		}
+
+		/// <summary>
+		/// How far sideways the arc bends, as a share of the distance.
+		/// </summary>
+		public float ChipReplaceRatio1
+		{
+			get { return m_chipReplaceRatio1; }
 		}
 
 		#endregion

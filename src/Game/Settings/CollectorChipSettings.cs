@@ -14,12 +14,6 @@ namespace Game.Settings
 		[SerializeField]
 		private float m_chipReplaceVelocity = 10f;
 
-		[SerializeField]
-		private float m_chipReplaceRatio0 = 0.5f;
-
-		[SerializeField]
-		private float m_chipReplaceRatio1 = 0.25f;
-
 		#endregion
 
 		#region Properties
@@ -30,22 +24,6 @@ namespace Game.Settings
 		public float ChipReplaceVelocity
 		{
 			get { return m_chipReplaceVelocity; }
-		}
-
-		/// <summary>
-		/// Where along the flight the arc bends, as a share of the way.
-		/// </summary>
-		public float ChipReplaceRatio0
-		{
-			get { return m_chipReplaceRatio0; }
-		}
-
-		/// <summary>
-		/// How far sideways the arc bends, as a share of the distance.
-		/// </summary>
-		public float ChipReplaceRatio1
-		{
-			get { return m_chipReplaceRatio1; }
 		}
 
 		#endregion

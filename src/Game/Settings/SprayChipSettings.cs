@@ -15,12 +15,6 @@ namespace Game.Settings
 		private float m_activationDuration = 0.5f;
 
 		[SerializeField]
-		private float m_chipReplaceRatio0 = 0.5f;
-
-		[SerializeField]
-		private float m_chipReplaceRatio1 = 0.25f;
-
-		[SerializeField]
 		private float m_chipReplaceDuration = 0.5f;
 
 		#endregion
@@ -33,22 +27,6 @@ namespace Game.Settings
 		public float ActivationDuration
 		{
 			get { return m_activationDuration; }
-		}
-
-		/// <summary>
-		/// Where along the flight the arc bends, as a share of the way.
-		/// </summary>
-		public float ChipReplaceRatio0
-		{
-			get { return m_chipReplaceRatio0; }
-		}
-
-		/// <summary>
-		/// How far sideways the arc bends, as a share of the distance.
-		/// </summary>
-		public float ChipReplaceRatio1
-		{
-			get { return m_chipReplaceRatio1; }
 		}
 
 		/// <summary>
